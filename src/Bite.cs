@@ -1,0 +1,7 @@
+using UnityEngine;
+/// <summary>
+/// An empty behaviour with no members; attaching it changes nothing by itself.
+/// </summary>
+public class Bite : MonoBehaviour
+{
+}

@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Native ad type.
+    /// </summary>
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// As the only member it has value 0, the default of this enum.
+        /// </summary>
+        CustomTemplate,
+    }
+}
