@@ -145,6 +145,8 @@ public class FoodMix : MonoBehaviour {
 
 	void FoodCheck(){
 
+		// The time the bait was set, which GameManager.foodtime reads on the next launch.
+		PlayerPrefs.SetString ("Foodkey", System.DateTime.Now.ToBinary ().ToString ());
 		GameObject frontFood = GameObject.Find ("Canvas/FoodTool/FOOD_USED/Sheet/Cell");
 		GameObject itemuseobj = frontFood.transform.GetChild (0).gameObject;
 		//獲得してるアイテムのセル

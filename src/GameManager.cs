@@ -1,8 +1,6 @@
 using System;
-using Unity.Collections.LowLevel.Unsafe;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.PlayerLoop;
 using UnityEngine.Audio;
 using DG.Tweening;
 
@@ -1924,6 +1922,19 @@ public class GameManager : MonoBehaviour
             GameObject food_cell = GameObject.Find("Canvas/FoodTool/FOOD_USED/Sheet/Cell");
             Image food_img0 = food_cell.GetComponent<Image>();
             food_img0.color = new Color(66f / 255f, 63.0f / 255.0f, 27.0f / 255.0f, 1.0f);
+        }
+    }
+
+    /// <summary>
+    /// Leaving the game saves when it was left under "key", which Start reads for the offline
+    /// stamina refill.
+    /// </summary>
+    void OnApplicationPause(bool pause)
+    {
+        if (pause)
+        {
+            PlayerPrefs.SetString("key", DateTime.Now.ToBinary().ToString());
+            PlayerPrefs.Save();
         }
     }
 
