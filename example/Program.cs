@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -16,7 +17,8 @@ static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            // A path with spaces goes in double quotes: show "Main Camera".
+            string[] w = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
             if (w.Length == 0 || w[0].StartsWith("#")) continue;
             if (w[0] == "quit") break;
             try { Run(w); }

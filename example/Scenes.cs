@@ -368,7 +368,7 @@ static class Scenes
             Cell("Canvas/Food/Content/" + node, DragAndDropCell.CellType.UnlimitedSource, "ItemFood0" + node[5], true);
         Make("Canvas/Food/Content/Node02B", false);
         Add<FoodMix>("Canvas/FoodTool").FoodlifeGage = Add<Image>("Canvas/FoodTool/Fill/Gage");
-        Cell("Canvas/FoodTool/FOOD_USED/Sheet/Cell", DragAndDropCell.CellType.Swap);
+        Cell("Canvas/FoodTool/FOOD_USED/Sheet/Cell", DragAndDropCell.CellType.DropOnly);
 
         Make("Canvas/GameEndWindow").transform.localRotation = Quaternion.Euler(0, 90, 0);
         Label("Canvas/GameEndWindow/Text", "ゲームを終了しますか？");
