@@ -97,8 +97,10 @@ static class Play
     // A UI control's click: METHOD on the behaviours of the object, with its argument converted.
     internal static void Send(string path, string method, string arg)
     {
+        GameObject go = Find(path);
+        if (!go.activeInHierarchy) throw new ArgumentException(path + " is not active");
         bool found = false;
-        foreach (MonoBehaviour mb in Find(path).GetComponents<MonoBehaviour>())
+        foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
         {
             MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (m == null) continue;

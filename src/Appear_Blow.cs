@@ -1437,35 +1437,30 @@ Quaternion.Euler(0, 0, 0));
                                     GameObject a = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item01"));
                                     a.transform.name = "Item01";
                                     a.transform.SetParent(child.transform, false);
-                                    ItemList.Add(a);
                                     ItemSave();
                                     break;
                                  case "Items02(Clone)":
                                     GameObject b = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item02"));
                                     b.transform.name = "Item02";
                                     b.transform.SetParent(child.transform, false);
-                                    ItemList.Add(b);
                                     ItemSave();
                                     break;
                                 case "Items04(Clone)":
                                     GameObject c = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item04"));
                                     c.transform.name = "Item04";
                                     c.transform.SetParent(child.transform, false);
-                                    ItemList.Add(c);
                                     ItemSave();
                                     break;
                                 case "Items03(Clone)":
                                     GameObject d = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item11"));
                                     d.transform.name = "Item11";
                                     d.transform.SetParent(child.transform, false);
-                                    ItemList.Add(d);
                                     ItemSave();
                                     break;
                                 case "Item_Power2(Clone)":
                                     GameObject e = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_Power"));
                                     e.transform.name = "Item_Power";
                                     e.transform.SetParent(child.transform, false);
-                                    ItemList.Add(e);
                                     ItemSave();
                                     break;
                                 default:
