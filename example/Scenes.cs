@@ -161,6 +161,8 @@ static class Scenes
             .Concat("ABCDEFGHIJKL".Select(c => "Prefabs/Fish/Bone_Fish" + c)))
             Prefab(path, Drawn(new GameObject(path.Substring(path.LastIndexOf('/') + 1))).gameObject);
 
+        Engine.AddResource("Textures/TitleFish", Enumerable.Range(0, 3).Select(i => (UnityEngine.Object)Sprite("TitleFish_" + i)).ToArray());
+
         foreach (string name in new[] { "SpeechBubble", "SpeechBubble02" })
         {
             var bubble = new GameObject(name);

@@ -46,6 +46,18 @@ static class World
         Play.Wait(0.1f);
     }
 
+    // Leaves the game as Android does, then starts it again from what PlayerPrefs saved.
+    internal static GameManager Relaunch()
+    {
+        Engine.Quit();
+        Engine.Reset();
+        PlayerPrefs.Load();
+        Play.Start();
+        Play.Send("Canvas/StartButton", "_GameSTART", null);
+        Play.Wait(0.6f);
+        return GameManager.Instance;
+    }
+
     // The title's Start button, then the game scene after the fade.
     internal static GameManager Game(params (string key, object value)[] prefs)
     {
