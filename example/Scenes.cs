@@ -322,6 +322,8 @@ static class Scenes
             Set(spawner, "appearTime", 3f);
             Set(spawner, "total", 50);
             Set(spawner, "mask", (LayerMask)LayerMask.GetMask("Fishs"));
+            // The bait levels bring in the rarer fish.
+            spawner.gameObject.SetActive(!s.name.StartsWith("Fish_Fish") || s.name == "Fish_FishA");
         }
 
         // The game's controller and the HUD texts it fills.
