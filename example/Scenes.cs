@@ -149,7 +149,7 @@ static class Scenes
         Prefab("Prefabs/Turo/FoodGlass", glass);
 
         // Effects fade out and go by themselves.
-        foreach (string path in new[] { "Prefabs/Smokex", "Prefabs/Item/UI_Bomb" })
+        foreach (string path in new[] { "Prefabs/Smokex", "Prefabs/Item/UI_Bomb", "Prefabs/AirBubbles" })
         {
             var effect = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
             Drawn(effect);
@@ -160,6 +160,10 @@ static class Scenes
         foreach (string path in new[] { "Prefabs/Item/BoneScore", "Prefabs/Item/bone01", "Prefabs/Item/bone02" }
             .Concat("ABCDEFGHIJKL".Select(c => "Prefabs/Fish/Bone_Fish" + c)))
             Prefab(path, Drawn(new GameObject(path.Substring(path.LastIndexOf('/') + 1))).gameObject);
+        bonescore score = Load("Prefabs/Item/BoneScore").AddComponent<bonescore>();
+        score.minSprite = Sprite("ScoreMin");
+        score.normalSprite = Sprite("ScoreNormal");
+        score.maxSprite = Sprite("ScoreMax");
 
         Engine.AddResource("Textures/TitleFish", Enumerable.Range(0, 3).Select(i => (UnityEngine.Object)Sprite("TitleFish_" + i)).ToArray());
 

@@ -149,6 +149,8 @@ public class FoodMix : MonoBehaviour {
 		PlayerPrefs.SetString ("Foodkey", System.DateTime.Now.ToBinary ().ToString ());
 		GameObject frontFood = GameObject.Find ("Canvas/FoodTool/FOOD_USED/Sheet/Cell");
 		GameObject itemuseobj = frontFood.transform.GetChild (0).gameObject;
+		// The bait now in the cell, which the default branch puts back after a wrong drop.
+		GameManager.Instance.Pre_FoodTool = itemuseobj.name;
 		//獲得してるアイテムのセル
 		GameObject getitem00 = GameObject.Find ("Canvas/Inventory/ITEM_GET/Sheet");
 		// One placeholder is created, and reparenting it moves it along, so it rests in the last

@@ -121,6 +121,19 @@ public class GameRuleTests
     }
 
     [Fact]
+    public void AWrongDrop_PutsTheBaitInUseBack()
+    {
+        GameManager gm = World.Playing();
+        World.Feed(4);
+        Play.Drag(World.Cell(1), FoodCell);
+        Assert.Equal("Item_def1", World.Item(World.Cell(1)));
+        Assert.Equal(new[] { "ItemFood04" }, World.Find(FoodCell).transform.Cast<Transform>().Select(t => t.name));
+        Assert.Equal(GameState.FOOD_4, gm.currentGameState);
+        Play.Wait(1.1f);
+        World.NoExceptions();
+    }
+
+    [Fact]
     public void EmptyBait_EndsTheFishOnTheNextCatch()
     {
         GameManager gm = World.Playing(("STATE_NO", 1), ("Foodkey", World.Ago(899)));
