@@ -352,7 +352,7 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
                     if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     f.SetValue(to, CopyValue(f.GetValue(from), map));
                 }
@@ -382,7 +382,7 @@ namespace UnityEngine
             Type type = v.GetType();
             if (type.IsValueType) return v;
             if (v is Events.UnityEventBase) return Activator.CreateInstance(type, true);
-            if (type.IsSerializable)
+            if (type.IsDefined(typeof(SerializableAttribute), false))
             {
                 object copy = Activator.CreateInstance(type, true);
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
