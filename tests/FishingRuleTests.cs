@@ -62,10 +62,7 @@ public class FishingRuleTests
     {
         GameManager gm = World.Playing();
         World.Feed(1);
-        GameObject yellow = World.Spawn("Yellow");
-        Vector3 at = yellow.transform.position;
-        World.Tap(yellow);
-        Play.Wait(0.2f);
+        Vector3 at = World.Coins();
         // A roll takes one coin and keeps the machine busy for two seconds.
         gm.stockcount = 5;
         Play.Wait(Play.Frame);

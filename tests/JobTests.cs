@@ -141,10 +141,7 @@ public class JobTests
     {
         GameManager gm = World.Playing();
         World.Feed(1);
-        GameObject fish = World.Spawn("Yellow");
-        Vector3 at = fish.transform.position;
-        World.Tap(fish);
-        Play.Wait(0.2f);
+        Vector3 at = World.Coins();
         Play.Tap(at.x, at.y);
         Play.Wait(0.6f);
         // The coin reached the stock and was spent on a roll at once.

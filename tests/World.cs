@@ -100,6 +100,16 @@ static class World
         return fishes.Cast<Transform>().Except(before).First(t => t.tag == prefab.tag).gameObject;
     }
 
+    // Catches a yellow puffer, which pays eleven coins where it was; returns that spot.
+    internal static Vector3 Coins()
+    {
+        GameObject yellow = Spawn("Yellow");
+        Vector3 at = yellow.transform.position;
+        Tap(yellow);
+        Play.Wait(0.2f);
+        return at;
+    }
+
     // Taps the middle of an object.
     internal static void Tap(GameObject go) => Play.Tap(go.transform.position.x, go.transform.position.y);
 
