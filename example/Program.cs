@@ -161,6 +161,9 @@ static class Play
         if (go.GetComponent<Image>() is Image image) line += " fill=" + image.fillAmount.ToString("0.####", CultureInfo.InvariantCulture) + " color=" + image.color;
         if (go.GetComponent<SpriteRenderer>() is SpriteRenderer sprite) line += " color=" + sprite.color + (sprite.sprite == null ? "" : " sprite=" + sprite.sprite.name);
         line += " pos=" + go.transform.localPosition;
+        AudioSource[] sounds = go.GetComponents<AudioSource>();
+        if (sounds.Length > 0)
+            line += " playing=[" + string.Join(", ", sounds.Where(a => a.isPlaying).Select(a => a.clip.name + (a.mute ? " (muted)" : ""))) + "]";
         if (go.GetComponent<Animator>() is Animator animator)
             line += string.Concat(animator.bools.OrderBy(b => b.Key).Select(b => " " + b.Key + "=" + b.Value));
         return line;
