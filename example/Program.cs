@@ -158,12 +158,13 @@ static class Play
         string line = path + " active=" + go.activeSelf + " children=[" + string.Join(", ", go.transform.Cast<Transform>().Select(c => c.name)) + "]";
         if (go.GetComponent<Text>() is Text text) line += " text=" + text.text.Replace("\n", "\\n");
         if (go.GetComponent<TextMesh>() is TextMesh mesh) line += " text=" + mesh.text.Replace("\n", "\\n");
-        if (go.GetComponent<Image>() is Image image) line += " fill=" + image.fillAmount.ToString("0.####", CultureInfo.InvariantCulture) + " color=" + image.color;
-        if (go.GetComponent<SpriteRenderer>() is SpriteRenderer sprite) line += " color=" + sprite.color + (sprite.sprite == null ? "" : " sprite=" + sprite.sprite.name);
+        if (go.GetComponent<Image>() is Image image) line += " fill=" + image.fillAmount.ToString("0.####", CultureInfo.InvariantCulture) + " color=" + image.color + (image.enabled ? "" : " hidden");
+        if (go.GetComponent<SpriteRenderer>() is SpriteRenderer sprite) line += " color=" + sprite.color + (sprite.sprite == null ? "" : " sprite=" + sprite.sprite.name) + (sprite.enabled ? "" : " hidden");
         line += " pos=" + go.transform.localPosition;
         AudioSource[] sounds = go.GetComponents<AudioSource>();
         if (sounds.Length > 0)
-            line += " playing=[" + string.Join(", ", sounds.Where(a => a.isPlaying).Select(a => a.clip.name + (a.mute ? " (muted)" : ""))) + "]";
+            line += " playing=[" + string.Join(", ", sounds.Where(a => a.isPlaying).Select(a => a.clip.name + (a.mute ? " (muted)" : ""))) + "]"
+                + string.Concat(sounds.Where(a => a.lastOneShot != null).Select(a => " oneshot=" + a.lastOneShot.name));
         if (go.GetComponent<Animator>() is Animator animator)
             line += string.Concat(animator.bools.OrderBy(b => b.Key).Select(b => " " + b.Key + "=" + b.Value));
         return line;

@@ -95,10 +95,11 @@ namespace UnityEngine
             }
         }
 
-        // Android sends OnApplicationPause(true) when the app is left.
+        // Android sends OnApplicationPause(true) when the app is left; PlayerPrefs are written then.
         internal static void Quit()
         {
             foreach (MonoBehaviour mb in Behaviours().ToList()) Call(mb, "OnApplicationPause", true);
+            PlayerPrefs.Save();
         }
 
         // Clears every object, kept ones too, for a fresh start in the tests.
