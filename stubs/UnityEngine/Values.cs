@@ -1,7 +1,6 @@
 // Stand-in for Unity's value types (UnityEngine): vectors, rotations, colours, rays, layer masks and
 // the enums the scripts name. Plain maths, no rendering.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 
 namespace UnityEngine
