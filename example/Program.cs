@@ -62,6 +62,7 @@ static class Play
 
     internal static void Wait(float seconds, float step = Frame)
     {
+        if (step <= 0) step = Frame;
         for (float left = seconds; left > 1e-5f; left -= step)
             Engine.Step(Math.Min(step, left));
     }
