@@ -141,7 +141,6 @@ namespace UnityEngine
             }
             return mask;
         }
-        public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
         public static implicit operator int(LayerMask m) => m.value;
         public static implicit operator LayerMask(int v) => new LayerMask { value = v };
     }
