@@ -151,6 +151,8 @@ public class FoodMix : MonoBehaviour {
 		GameObject itemuseobj = frontFood.transform.GetChild (0).gameObject;
 		// The bait now in the cell, which the default branch puts back after a wrong drop.
 		GameManager.Instance.Pre_FoodTool = itemuseobj.name;
+		// Setting the bait ends tutorial step 1.
+		GameManager.Instance._tuto1 = false;
 		//獲得してるアイテムのセル
 		GameObject getitem00 = GameObject.Find ("Canvas/Inventory/ITEM_GET/Sheet");
 		// One placeholder is created, and reparenting it moves it along, so it rests in the last

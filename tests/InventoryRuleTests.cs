@@ -91,27 +91,4 @@ public class InventoryRuleTests
         Assert.False(World.Find("Canvas/SystemSpeech").activeSelf);
         World.NoExceptions();
     }
-
-    [Fact]
-    public void TheDefaultRod_InTheToolCell_EndsTheTutorialStep()
-    {
-        GameManager gm = World.Game(("FISHER_TOOL", 13));
-        Play.Send("Canvas", "_tutostart", null);
-        // The bait step comes first; the tool box opens once it is done.
-        gm._tuto1 = false;
-        gm._tuto2 = true;
-        gm._tuto3 = true;
-        Play.Send("Canvas/Button/Item_Button", "ButtonPush", "3");
-        Assert.True(World.Find("Canvas/tuto3").activeSelf);
-        Play.Drag(World.Cell(3), ToolCell);
-        Assert.Equal("Item_def3", gm.FisherTool);
-        Assert.False(World.Find("Canvas/tuto3").activeSelf);
-        Assert.False(gm._tuto2);
-
-        Play.Send("Canvas/Button/Item_Button", "ButtonPush", "3");
-        Assert.Equal(0f, World.Find("Canvas/tuto4").transform.localPosition.x);
-        Assert.False(gm._tutoswitch);
-        Assert.Equal(1, PlayerPrefs.GetInt("TUTO_SWITCH"));
-        World.NoExceptions();
-    }
 }

@@ -321,12 +321,24 @@ public class JobTests
     }
 
     [Fact]
-    public void Tutorial_StartsThenStep4EndsFiveSecondsLater_AndTheEndingStep()
+    public void Tutorial_BaitThenTheRodThenStep4EndsFiveSecondsLater_AndTheEndingStep()
     {
         GameManager gm = World.Game();
         Play.Send("Canvas", "_tutostart", null);
         Assert.True(World.Find("Canvas/tuto1").activeSelf);
         Assert.True(World.Find("Canvas/Button/List_Button").activeSelf);
+
+        World.Feed(1);
+        Assert.True(World.Find("Canvas/tuto2").activeSelf);
+        Play.Send("Canvas/Button/Item_Button", "ButtonPush", "3");
+        Play.Wait(0.5f);
+        Assert.Equal(-540f, World.Find("Canvas/Inventory").transform.localPosition.x);
+        Play.Drag(World.Cell(3), ToolCell);
+        Assert.Equal("Item_def3", gm.FisherTool);
+        Play.Send("Canvas/Button/Item_Button", "ButtonPush", "3");
+        Assert.Equal(0f, World.Find("Canvas/tuto4").transform.localPosition.x);
+        Assert.False(World.Find("Canvas/tuto2").activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("TUTO_SWITCH"));
 
         Play.Send("Canvas", "Tuto4_out", null);
         Assert.False(gm._tuto4);
@@ -345,6 +357,8 @@ public class JobTests
         Assert.True(World.Get<Animator>("Place/Coast/BG/BG_Sea").enabled);
         Assert.Equal(165.0 / 255, World.Get<SpriteRenderer>("Place/Coast/BG/BG_Sky").color.g, 3);
         World.NoExceptions();
+        Assert.False(World.Relaunch()._tutoswitch);
+        Assert.False(World.Find("Canvas/tuto0").activeSelf);
     }
 
     [Fact]
