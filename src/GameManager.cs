@@ -322,6 +322,8 @@ public class GameManager : MonoBehaviour
 
                 break;
         }
+        // The bait now in the cell, which FoodMix puts back after a wrong drop.
+        Pre_FoodTool = FoodNo == 0 ? "Item_non(Clone)" : "ItemFood0" + FoodNo;
 
 
         // The saved gear number maps to prefabs like this. 0 is empty, 1–11 are Item01–Item11,

@@ -112,7 +112,7 @@ public class GameRuleTests
         GameManager gm = World.Playing();
         Play.Drag(World.Cell(2), FoodCell);
         Assert.Equal("Item_def2", World.Item(World.Cell(2)));
-        Assert.Empty(World.Find(FoodCell).transform.Cast<Transform>());
+        Assert.Equal(new[] { "Item_non(Clone)" }, World.Find(FoodCell).transform.Cast<Transform>().Select(t => t.name));
         Assert.Equal("'えさ'じゃない", World.Speech);
         Assert.Equal(GameState.FOOD_NONE, gm.currentGameState);
         Play.Wait(1.6f);
@@ -121,16 +121,20 @@ public class GameRuleTests
     }
 
     [Fact]
-    public void AWrongDrop_PutsTheBaitInUseBack()
+    public void AWrongDrop_PutsTheBaitInUseBack_AlsoAfterARelaunch()
     {
         GameManager gm = World.Playing();
         World.Feed(4);
-        Play.Drag(World.Cell(1), FoodCell);
-        Assert.Equal("Item_def1", World.Item(World.Cell(1)));
-        Assert.Equal(new[] { "ItemFood04" }, World.Find(FoodCell).transform.Cast<Transform>().Select(t => t.name));
-        Assert.Equal(GameState.FOOD_4, gm.currentGameState);
-        Play.Wait(1.1f);
-        World.NoExceptions();
+        foreach (bool relaunch in new[] { false, true })
+        {
+            if (relaunch) gm = World.Relaunch();
+            Play.Drag(World.Cell(1), FoodCell);
+            Assert.Equal("Item_def1", World.Item(World.Cell(1)));
+            Assert.Equal(new[] { "ItemFood04" }, World.Find(FoodCell).transform.Cast<Transform>().Select(t => t.name));
+            Assert.Equal(GameState.FOOD_4, gm.currentGameState);
+            Play.Wait(1.1f);
+            World.NoExceptions();
+        }
     }
 
     [Fact]
