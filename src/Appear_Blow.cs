@@ -1427,6 +1427,9 @@ Quaternion.Euler(0, 0, 0));
                             // pickup placed. When a full cell is seen with it at zero, the
                             // full-inventory message is shown.
                             GameManager.Instance.InvCount -= 1;
+                            // The placeholder leaves the cell at once, so ItemSave below sees the
+                            // pickup as the cell's first child.
+                            DestroyImmediate(child.transform.GetChild(0).gameObject);
 
                             // Pickups are matched by clone name. Items03 becomes Item11 and
                             // Item_Power2 becomes Item_Power, and any other name still uses up the
@@ -1468,10 +1471,6 @@ Quaternion.Euler(0, 0, 0));
 
 
                             }
-
-                            // The placeholder is only destroyed at the end of the frame, so
-                            // ItemSave just above still sees it as the cell's first child.
-                            Destroy(child.transform.GetChild(0).gameObject);
 
                             float posX = _hit.collider.transform.position.x;
                             float posY = _hit.collider.transform.position.y;

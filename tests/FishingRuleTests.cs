@@ -123,6 +123,7 @@ public class FishingRuleTests
         World.Tap(pickup);
         Play.Wait(0.4f);
         Assert.Equal("Item02", World.Item(World.Cell(7)));
+        Assert.Equal("Item02", PlayerPrefs.GetString("Item_Cell_7"));
         Assert.Equal(0, gm.InvCount);
         Assert.True(pickup == null);
         Assert.True(gm._newalart2);
