@@ -17,8 +17,8 @@ public class SoundConfig : MonoBehaviour
 	void Start ()
 	{
 		slider = GameObject.Find("Canvas/ConfigPanel/BGM/Slider").transform.GetComponent<Slider>();
-		// Assigning the value before subscribing means the restore does not re-save the same
-		// value, so the mixer is only updated once the player moves the slider.
+		// The value is restored before subscribing, and the subscription sends it at once, so the
+		// mixer gets the saved volume at launch.
 		slider.value = PlayerPrefs.GetFloat("BGM_VOL",0);
 		// The slider value goes to the mixer unchanged as an exposed parameter, so the slider
 		// range has to be in the mixer's decibel units.

@@ -276,16 +276,18 @@ public class JobTests
     [Fact]
     public void Settings_RestoreAndSaveTheVolumesAndMute()
     {
-        World.Playing(("SE_VOL", -12f), ("MUTE", 1));
+        World.Playing(("SE_VOL", -12f), ("BGM_VOL", -20f), ("MUTE", 1));
         Assert.Equal(-12f, World.Get<Slider>("Canvas/ConfigPanel/SE/Slider").value);
+        Assert.True(SoundManager.Instance.mixer.GetFloat("BGMVolume", out float db) && db == -20f);
+        Assert.Equal(-10f, PlayerPrefs.GetFloat("SLOTSOUND"));
         Assert.Equal(-10f, World.Get<Slider>("Canvas/ConfigPanel/SlotSound/Slider").value);
         Assert.True(World.Get<Toggle>("Canvas/ConfigPanel/Mute").isOn);
         Assert.True(SoundManager.Instance.volume.Mute);
         Assert.True(World.Get<AudioSource>("Place/Coast/slotmachine").mute);
 
-        Play.Set("Canvas/ConfigPanel/BGM/Slider", "-20");
-        Assert.Equal(-20f, PlayerPrefs.GetFloat("BGM_VOL"));
-        Assert.True(SoundManager.Instance.mixer.GetFloat("BGMVolume", out float db) && db == -20f);
+        Play.Set("Canvas/ConfigPanel/BGM/Slider", "-30");
+        Assert.Equal(-30f, PlayerPrefs.GetFloat("BGM_VOL"));
+        Assert.True(SoundManager.Instance.mixer.GetFloat("BGMVolume", out db) && db == -30f);
         Play.Set("Canvas/ConfigPanel/Mute", "0");
         Assert.Equal(0, PlayerPrefs.GetInt("MUTE", 1));
         Assert.False(SoundManager.Instance.volume.Mute);

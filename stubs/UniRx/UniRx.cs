@@ -12,10 +12,11 @@ namespace UniRx
 {
     public static class UnityUIComponentExtensions
     {
-        // Sends each later change of the slider's value.
+        // Sends the slider's current value when subscribed, then each later change.
         public static IObservable<float> OnValueChangedAsObservable(this Slider slider) =>
             Observable.Create<float>(observer =>
             {
+                observer.OnNext(slider.value);
                 UnityAction<float> handler = observer.OnNext;
                 slider.onValueChanged.AddListener(handler);
                 return Disposable.Create(() => slider.onValueChanged.RemoveListener(handler));
