@@ -348,7 +348,7 @@ static class Scenes
         At("Canvas/Book", 1325f, 0);
         Make("Canvas/Book/btn_next", false);
         Make("Canvas/Book/btn_prev", false);
-        foreach (var (button, text) in new[] { ("List_Button", "エサ"), ("Place_Button", "島へ"), ("Item_Button", "道具"), ("Zukan_Button", "図鑑"), ("Book_Button", "日記") })
+        foreach (var (button, text) in new[] { ("List_Button", "エサ"), ("Place_Button", "沖へ"), ("Item_Button", "道具"), ("Zukan_Button", "図鑑"), ("Book_Button", "日記") })
         {
             Add<Button>("Canvas/Button/" + button);
             Label("Canvas/Button/" + button + "/Text", text);

@@ -15,7 +15,8 @@ public class AdMobReward : MonoBehaviour
 
 	void Awake()
 	{
-		// The first instance survives scene loads; any later copy destroys its own GameObject.
+		// The first instance survives scene loads; any later copy destroys its own GameObject and
+		// leaves the SDK and the shared ad's handlers to the first.
 		if (instance == null)
 		{
 			instance = this;
@@ -24,6 +25,7 @@ public class AdMobReward : MonoBehaviour
 		else
 		{
 			Destroy(gameObject);
+			return;
 		}
 		AppLovin.SetSdkKey("YOUR_APPLOVIN_SDK_KEY");
 		AppLovin.InitializeSdk();

@@ -8,8 +8,11 @@ public class AnimationFinishEventTrigger : MonoBehaviour
 	{
 		var animation = GetComponent<Animation>();
 		// Adds an event at each clip's end that passes the clip name to OnFinishAnimationTrigger.
+		// A clip is an asset that every copy shares, so a clip that has the event already is skipped.
 		foreach (AnimationState animState in animation)
 		{
+			if (System.Array.Exists(animState.clip.events, e => e.functionName == "OnFinishAnimationTrigger"))
+				continue;
 			var ev = new AnimationEvent();
 			ev.functionName = "OnFinishAnimationTrigger";
 			ev.stringParameter = animState.clip.name;

@@ -54,13 +54,13 @@ public class Appear_Blow : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey is true on every frame the button is held, so one long press raycasts many times.
-        // Each catch disables the hit collider at once so that the same fish is not counted again
-        // before it is destroyed.
+        // GetKey is true on every frame the button is held, but only the frame it goes down
+        // raycasts, so one long press acts once. Each catch disables the hit collider at once so
+        // that the same fish is not counted again before it is destroyed.
         if (Input.GetKey(KeyCode.Mouse0))
         {
 
-            Ray();
+            if (Input.GetKeyDown(KeyCode.Mouse0)) Ray();
             // blow_switch is set by a catch inside Ray() on this frame. It raises Is_HookUp for
             // exactly one frame and is cleared here; later held frames lower it again.
             if (blow_switch == true)
@@ -128,8 +128,8 @@ public class Appear_Blow : MonoBehaviour
                     case "BlowFish":
                         if (_item_obj__.name == "Item_def3" || _item_obj__.name == "Item10" || _item_obj__.name == "Item09" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
                         {
-                            // Disabling the collider first keeps repeated held-button raycasts
-                            // from catching this fish twice during its 1 s exit.
+                            // Disabling the collider first keeps a second click from catching
+                            // this fish twice during its 1 s exit.
                             _hit.collider.enabled = false;
                             Vector3 initialPosition = this.transform.position;
                             Animator Anim = _hit.collider.GetComponentInChildren<Animator>();
@@ -1214,8 +1214,7 @@ public class Appear_Blow : MonoBehaviour
                         else
                         {
                             // Unlike the fish cases, a failed shark click leaves the collider
-                            // enabled, so every held frame over the shark repeats the damage
-                            // below.
+                            // enabled, so every click on the shark repeats the damage below.
                             _hit.collider.isTrigger = false;
                             _hit.collider.GetComponentInChildren<Animator>().SetBool("Is_Angry", true);
                             Vector3 _posi = _hit.collider.transform.position;
@@ -1237,11 +1236,12 @@ public class Appear_Blow : MonoBehaviour
                             //speechbubble
                             if (SpeechSwitch_Shark == true || SpeechSwitch_Shark_count == 10)
                             {
-                                Instantiate(Resources.Load("Prefabs/SpeechBubble"),
+                                GameObject _Bubble = (GameObject)Instantiate(Resources.Load("Prefabs/SpeechBubble"),
                                 new Vector3(-0.1f, 3.88f, -1f),
                                 Quaternion.Euler(0, 0, 90));
-                                GameObject _Speech = GameObject.Find("SpeechBubble(Clone)/Speech");
+                                GameObject _Speech = _Bubble.transform.Find("Speech").gameObject;
                                 _Speech.GetComponent<TextMesh>().text = string.Format("ぎゃー！！\nむり無理…");
+                                Destroy(_Bubble, 0.5f);
                                 SpeechSwitch_Shark = false;
                                 SpeechSwitch_Shark_count = 0;
 
@@ -2027,17 +2027,17 @@ Quaternion.Euler(0, 0, 0));
     }
 
     /// <summary>
-    /// This shows the wrong-tool bubble. Nothing here destroys it, and SpeechSwitch does not guard
-    /// it.
+    /// This shows the wrong-tool bubble until the fish's 0.5 s spin ends. SpeechSwitch does not
+    /// guard it.
     /// </summary>
     void _nondoug()
     {
-        Instantiate(Resources.Load("Prefabs/SpeechBubble"),
+        GameObject _Speech = (GameObject)Instantiate(Resources.Load("Prefabs/SpeechBubble"),
         new Vector3(-0.1f, 3.88f, -1f),
         Quaternion.Euler(0, 0, 90));
-        GameObject _Speech = GameObject.Find("SpeechBubble(Clone)");
         Transform _tr_Speech = _Speech.transform.GetChild(0);
         _tr_Speech.GetComponent<TextMesh>().text = string.Format("あ…\n使う道具が違う…");
+        Destroy(_Speech, 0.5f);
 
     }
 

@@ -181,7 +181,7 @@ public class Button : MonoBehaviour {
 			// label now offers going back out, and island BGM and sea track 0 fade in over five
 			// seconds.
 			if (GameManager.Instance._coast == false) {
-				texts2.text = "島へ";
+				texts2.text = "沖へ";
 				SoundManager.Instance.PlayBGM_FadeIn (0, 5.0f);
 				SoundManager.Instance.PlaySea_FadeIn (0, 5.0f);
 				SoundManager.Instance.StopSea_FadeOut (1, 5.0f);
@@ -242,7 +242,7 @@ public class Button : MonoBehaviour {
 				}
 				GameObject.Find ("Canvas").transform.Find ("LoadError").gameObject.SetActive (false);
 			} else {
-				texts2.text = "沖へ";
+				texts2.text = "島へ";
 
 				SoundManager.Instance.StopBGM_FadeOut (0, 5.0f);
 				SoundManager.Instance.PlaySea_FadeIn (1, 5.0f);

@@ -33,7 +33,7 @@ public class Explode : MonoBehaviour
                instancefishPart.GetComponent<Rigidbody2D> ().AddForce (Vector2.up * Random.Range (expl_yMin, expl_yMax));
                // A random spin between -45 and 45 is given to each part.
                instancefishPart.GetComponent<Rigidbody2D> ().AddTorque (Random.Range (-45f, 45f));
-               manager.PlayExplode ();
           }
+          manager.PlayExplode ();
      }
 }

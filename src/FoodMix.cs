@@ -77,8 +77,7 @@ public class FoodMix : MonoBehaviour {
 
 		default:
 			GameObject frontFood = GameObject.Find ("Canvas/FoodTool/FOOD_USED/Sheet/Cell");
-			// Every inventory cell with no children gets the item and a highlight, so the item
-			// ends up in the last empty cell found.
+			// The first inventory cell with no children gets the item and a highlight.
 			for (int i = 0; i < 20; i++) {
 				//(20は獲得できるアイテムの数)
 				Transform childTrans = getitem004.transform.GetChild (i);
@@ -98,6 +97,9 @@ public class FoodMix : MonoBehaviour {
 				GameObject.Find ("Canvas").transform.Find ("SystemSpeech").gameObject.SetActive (true);
 				Text messege01 = GameObject.Find ("SystemSpeech/Text").GetComponent<Text> ();
 				messege01.text = "'えさ'じゃない";
+				if (childCount == 0) {
+					break;
+				}
 			}
 
 			//元の場所に戻す処理

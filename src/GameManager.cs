@@ -1498,7 +1498,7 @@ public class GameManager : MonoBehaviour
     {
         // Reads the time the bait was set from "Foodkey", stored as a DateTime.ToBinary value, to
         // work out how much of the bait's duration has passed.
-        DateTime dt = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("Foodkey", DateTime.Now.ToString())));
+        DateTime dt = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("Foodkey", DateTime.Now.ToBinary().ToString())));
         TimeSpan ts = DateTime.Now - dt;
 
         double seconds = ts.TotalSeconds;

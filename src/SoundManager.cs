@@ -214,11 +214,11 @@ public class SoundManager : MonoBehaviour
 
     /// <summary>
     /// The index selects both the clip and the source, so BGM[i] always plays on BGMsource[i], and
-    /// there are only two such sources.
+    /// there are only two such sources: an index past either array is ignored.
     /// </summary>
     public void PlayBGM(int index) //BGM再生
     {
-        if(0 > index || index >= BGM.Length)
+        if(0 > index || index >= BGM.Length || index >= BGMsource.Length)
             return;
 
         // Skips the call when that clip is already assigned, so a repeated call does not restart
@@ -240,7 +240,7 @@ public class SoundManager : MonoBehaviour
 
     public void PlaySeaSound(int index) //BGM再生
     {
-        if(0 > index || index >= SeaSound.Length)
+        if(0 > index || index >= SeaSound.Length || index >= SeaSoundsource.Length)
             return;
 
         if(SeaSoundsource[index].clip == SeaSound[index])

@@ -20,11 +20,10 @@ public class FishingRuleTests
         Assert.False(blow.GetComponent<Collider>().enabled);
         Play.Wait(0.6f);
         Assert.True(blow.GetComponent<Collider>().enabled);
+        Assert.Null(GameObject.Find("SpeechBubble(Clone)"));
 
         // FishB needs level 10: the fish jumps and a bubble says so.
         GameObject fishB = World.Spawn("Fish_FishB");
-        UnityEngine.Object.Destroy(GameObject.Find("SpeechBubble(Clone)"));
-        Play.Wait(Play.Frame);
         World.Tap(fishB);
         Assert.Equal(0, gm.Kill_FishB);
         Assert.Equal("重たくて\n釣れない…", Bubble);

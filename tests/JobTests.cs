@@ -60,6 +60,11 @@ public class JobTests
         Assert.Equal(19, gm.InvCount);
         Assert.Contains("AdMob: banner shown at Bottom", World.Lines);
         World.NoExceptions();
+
+        // Bait saved with no time: it counts from now.
+        World.Playing(("STATE_NO", 1));
+        Assert.Equal(1f, World.Get<Image>("Canvas/FoodTool/Fill/Gage").fillAmount);
+        World.NoExceptions();
     }
 
     [Fact]
@@ -246,9 +251,11 @@ public class JobTests
         Play.Wait(0.4f);
         Assert.False(gm._coast);
         Assert.Equal(13.75f, x("Main Camera"));
+        Assert.Equal("島へ", World.Get<Text>("Canvas/Button/Place_Button/Text").text);
         Play.Send("Canvas/Button/Place_Button", "ButtonPush", "2");
         Play.Wait(0.4f);
         Assert.Equal(0f, x("Main Camera"));
+        Assert.Equal("沖へ", World.Get<Text>("Canvas/Button/Place_Button/Text").text);
 
         Play.Send("Canvas/Button/Item_Button", "ButtonPush", "3");
         Play.Wait(0.3f);
@@ -305,6 +312,11 @@ public class JobTests
         sound.PlaySE(3);
         Assert.Contains(sources, s => s.clip == sound.BGM[0] && s.isPlaying && s.loop && s.outputAudioMixerGroup == sound.BGM_Mixer);
         Assert.Contains(sources, s => s.clip == sound.SE[3] && s.isPlaying && s.outputAudioMixerGroup == sound.SE_Mixer);
+        // A third track has no source of its own.
+        sound.BGM = sound.BGM.Append(sound.BGM[0]).ToArray();
+        sound.SeaSound = sound.SeaSound.Append(sound.SeaSound[0]).ToArray();
+        sound.PlayBGM(2);
+        sound.PlaySeaSound(2);
 
         Manager manager = World.Get<Manager>("Manager");
         Play.Send("Manager", "PlaySound", null);
@@ -319,6 +331,7 @@ public class JobTests
         Assert.NotNull(GameObject.Find("Canvas/StartButton"));
         Assert.Single(GameObject.FindGameObjectsWithTag("SoundManager"));
         Assert.Same(sound, SoundManager.Instance);
+        Assert.Single(World.Lines, "AdMob: initialized");
         World.NoExceptions();
     }
 

@@ -62,11 +62,16 @@ public class TitleRuleTests
         World.Playing(("FISHER_TOOL", 0));
         World.Feed(1);
         GameObject shark = World.Spawn("Fish_Shark");
+        // Another copy shares the clip: each copy still finishes once a round.
+        UnityEngine.Object.Instantiate(shark);
+        int finished = 0;
+        shark.GetComponent<AnimationFinishEventTrigger>().OnFinishAnimation += name => finished++;
         World.Tap(shark);
         Animator mood = shark.GetComponentInChildren<Animator>();
         Assert.True(mood.GetBool("Is_Angry"));
         Play.Wait(2.1f);
         Assert.False(mood.GetBool("Is_Angry"));
+        Assert.Equal(1, finished);
         World.NoExceptions();
     }
 }

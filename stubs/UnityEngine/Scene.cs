@@ -53,8 +53,9 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length = 1f;
-        internal List<AnimationEvent> events = new List<AnimationEvent>();
-        public void AddEvent(AnimationEvent evt) => events.Add(evt);
+        readonly List<AnimationEvent> added = new List<AnimationEvent>();
+        public AnimationEvent[] events => added.ToArray();
+        public void AddEvent(AnimationEvent evt) => added.Add(evt);
     }
 
     public class AnimationState
@@ -88,7 +89,7 @@ namespace UnityEngine
             float length = Math.Max(s.clip.length, 1e-3f), from = s.time, to = s.time + dt;
             while (true)
             {
-                foreach (AnimationEvent e in s.clip.events.ToList())
+                foreach (AnimationEvent e in s.clip.events)
                     if (e.time > from && e.time <= Math.Min(to, length) || from == 0 && e.time == 0)
                         gameObject.SendMessage(e.functionName, e.stringParameter, SendMessageOptions.DontRequireReceiver);
                 if (to < length || destroyed) break;
