@@ -51,7 +51,7 @@ public class Appear_BlowNormal : MonoBehaviour {						//Blow물고기가 나타�
 			// A destroyed Unity object compares equal to null, so a slot frees up once its fish is
 			// destroyed.
 			if(objs [i] == null){									//objs배열의 값이 null이면
-				objs[i] = (GameObject)Instantiate (obj);			//objs [i] 에 물고기 생성.
+				objs[i] = Instantiate (obj);			//objs [i] 에 물고기 생성.
 				objs[i].transform.SetParent(_Coast.transform, false);				//생성되는 위치 옮긴다.
 				objs [i].transform.name = name;						//이름을 정해준다.
 				num_blow++;

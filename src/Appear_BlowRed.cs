@@ -49,7 +49,7 @@ public class Appear_BlowRed : MonoBehaviour {						//Blow물고기가 나타나�
 		for(int i = 0; i < objs.Length; i++){						//배열의 갯수만큼
 			// A slot holding a destroyed fish reads as null and is reused.
 			if(objs [i] == null){									//objs배열의 값이 null이면
-				objs[i] = (GameObject)Instantiate (obj);			//objs [i] 에 물고기 생성.
+				objs[i] = Instantiate (obj);			//objs [i] 에 물고기 생성.
 				objs[i].transform.SetParent(_Coast.transform, false);				//생성되는 위치 옮긴다.
 				objs [i].transform.name = name;						//이름을 정해준다.
 				num_blow++;

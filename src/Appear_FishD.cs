@@ -43,7 +43,7 @@ public class Appear_FishD : MonoBehaviour {						//물고기가 나타나게 하
 		for(int i = 0; i < objs.Length; i++){						//배열의 갯수만큼
 			// A destroyed fish reads as null here, which frees its slot.
 			if(objs [i] == null){									//objs배열의 값이 null이면
-				objs[i] = (GameObject)Instantiate (obj);			//objs [i] 에 물고기 생성.
+				objs[i] = Instantiate (obj);			//objs [i] 에 물고기 생성.
 				// Passing false keeps the prefab's local position relative to InstansFish.
 				objs[i].transform.SetParent(_Coast.transform, false);				//생성되는 위치 옮긴다.
 				objs [i].transform.name = name;						//이름을 정해준다.

@@ -47,7 +47,7 @@ public class Appear_Shark : MonoBehaviour {
 		for(int i = 0; i < sharks.Length; i++){						//배열의 갯수만큼
 			// A destroyed shark compares equal to null, so its slot is reused.
 			if(sharks [i] == null){									//sharks배열의 값이 null이면
-				sharks[i] = (GameObject)Instantiate (shark);			//sharks [i] 에 상어 생성.
+				sharks[i] = Instantiate (shark);			//sharks [i] 에 상어 생성.
 				sharks[i].transform.SetParent(_Coast.transform, false);				//생성되는 위치 옮긴다.
 				sharks [i].transform.name = "Shark";						//이름을 정해줍니다..
 				num_shark++;

@@ -13,9 +13,9 @@ public class Bg_Controll : MonoBehaviour {					//뒷 배경 움직임 설정
 	// Use this for initialization
 	void Start () {
 		GameObject parent = GameObject.Find("Place/Coast/Bg_Cloud");
-		GameObject cloud1 = (GameObject)Instantiate (Cloud1);				//구름1 생성
+		GameObject cloud1 = Instantiate (Cloud1);				//구름1 생성
 		cloud1.transform.SetParent (parent.transform, false);					//부모 설정
-		GameObject cloud2 = (GameObject)Instantiate (Cloud2);				//구름2 생성
+		GameObject cloud2 = Instantiate (Cloud2);				//구름2 생성
 		cloud2.transform.SetParent (parent.transform, false);					//부모 설정
 		// The large cloud takes 180 seconds and the small one 600 seconds, so the small cloud
 		// drifts more slowly.
@@ -35,7 +35,7 @@ public class Bg_Controll : MonoBehaviour {					//뒷 배경 움직임 설정
 			GameObject parent = GameObject.Find("Place/Coast/Bg_Cloud");
 			// The replacement starts at the prefab's local position under Bg_Cloud and takes the
 			// full 180 seconds again.
-			GameObject cloud = (GameObject)Instantiate (Cloud1);							//구름1 생성
+			GameObject cloud = Instantiate (Cloud1);							//구름1 생성
 			cloud.transform.SetParent (parent.transform, false);							//부모 설정
 			cloud.transform.DOLocalMoveX (-3.3f, 180);				//구름1 왼쪽으로 움직이기
 		}
@@ -44,7 +44,7 @@ public class Bg_Controll : MonoBehaviour {					//뒷 배경 움직임 설정
 			GameObject parent_ = GameObject.Find("Place/Coast/Bg_Cloud");
 			// The replacement takes the full 600 seconds again, keeping the slower pace of the
 			// small cloud.
-			GameObject cloud = (GameObject)Instantiate (Cloud2);							//구름2 생성
+			GameObject cloud = Instantiate (Cloud2);							//구름2 생성
 			cloud.transform.SetParent (parent_.transform, false);							//부모 설정
 			cloud.transform.DOLocalMoveX (-3.3f, 600);				//구름2 왼쪽으로 움직이기
 		}

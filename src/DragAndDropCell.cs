@@ -103,14 +103,14 @@ public class DragAndDropCell : MonoBehaviour, IDropHandler {
                     //捨て捨てする　コーーポーリーン
                     Destroy(item_bomb.transform.GetChild(0).gameObject);
                     //オブジェクトを捨て処理する。
-                    GameObject create = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/UI_Bomb"), new Vector3(0, 0, -5), Quaternion.Euler(0.0f, 0.0f, 0.0f));
+                    GameObject create = Instantiate(Resources.Load<GameObject>("Prefabs/Item/UI_Bomb"), new Vector3(0, 0, -5), Quaternion.Euler(0.0f, 0.0f, 0.0f));
                     create.transform.SetParent(item_bomb.transform, false);
                     // Adds 1.2 to x and y rather than multiplying: a prefab scale of 1 becomes
                     // 2.2.
                     create.transform.localScale = new Vector3(create.transform.localScale.x + 1.2f, create.transform.localScale.y + 1.2f, create.transform.localScale.z);
                     GameManager.Instance.InvCount++;
                     //_非表示を作ってあげる。再表示でキレイに表示される。不思議だね
-                    var create2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+                    var create2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
                     create2.transform.SetParent(item_bomb.transform, false);
                     //クラスを複に作ることを防ぐ為にあえてInspctorでやらない。
                     GameObject _inv = GameObject.Find("Canvas/Inventory/ITEM_GET/Sheet");

@@ -50,8 +50,8 @@ public class ItemMix : MonoBehaviour {
             // deferred to the end of the frame, so the objects passed to Destroy in the same call
             // keep their child indexes until then. The GetChild(0) and GetChild(1) calls below
             // therefore count them as if nothing had been removed.
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -62,7 +62,7 @@ public class ItemMix : MonoBehaviour {
             // The name is set explicitly because Instantiate appends "(Clone)". The recipe checks
             // compare bare names like "Item07", while placeholders keep the "(Clone)" suffix,
             // which is how filled and empty cells are told apart.
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item07"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item07"));
             instantiate3.transform.name = "Item07";
 
 
@@ -114,8 +114,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item07" && Cell2.transform.GetChild(0).transform.name == "Item07")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -123,7 +123,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item06"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item06"));
             instantiate3.transform.name = "Item06";
 
 
@@ -146,8 +146,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item01" && Cell2.transform.GetChild(0).transform.name == "Item01")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -155,7 +155,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item13"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item13"));
             instantiate3.transform.name = "Item13";
 
 
@@ -174,8 +174,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item04" && Cell2.transform.GetChild(0).transform.name == "Item_def2" || Cell1.transform.GetChild(0).transform.name == "Item_def2" && Cell2.transform.GetChild(0).transform.name == "Item04")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -183,7 +183,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item05"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item05"));
             instantiate3.transform.name = "Item05";
 
 
@@ -221,8 +221,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item05" && Cell2.transform.GetChild(0).transform.name == "Item05")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -230,7 +230,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item03"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item03"));
             instantiate3.transform.name = "Item03";
 
 
@@ -252,8 +252,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item11" && Cell2.transform.GetChild(0).transform.name == "Item_def2" || Cell1.transform.GetChild(0).transform.name == "Item_def2" && Cell2.transform.GetChild(0).transform.name == "Item11")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -261,7 +261,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item08"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item08"));
             instantiate3.transform.name = "Item08";
 
 
@@ -298,8 +298,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item08" && Cell2.transform.GetChild(0).transform.name == "Item01" || Cell1.transform.GetChild(0).transform.name == "Item01" && Cell2.transform.GetChild(0).transform.name == "Item08")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -307,7 +307,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item09"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item09"));
             instantiate3.transform.name = "Item09";
 
 
@@ -328,8 +328,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item03" && Cell2.transform.GetChild(0).transform.name == "Item06" || Cell1.transform.GetChild(0).transform.name == "Item06" && Cell2.transform.GetChild(0).transform.name == "Item03")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -337,7 +337,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item12"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item12"));
             instantiate3.transform.name = "Item12";
 
 
@@ -356,8 +356,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item12" && Cell2.transform.GetChild(0).transform.name == "Item13" || Cell1.transform.GetChild(0).transform.name == "Item13" && Cell2.transform.GetChild(0).transform.name == "Item12")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -365,7 +365,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item10"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item10"));
             instantiate3.transform.name = "Item10";
 
 
@@ -384,8 +384,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item13" && Cell2.transform.GetChild(0).transform.name == "Item13")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -414,8 +414,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item14" && Cell2.transform.GetChild(0).transform.name == "Item14")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -423,7 +423,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item15"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item15"));
             instantiate3.transform.name = "Item15";
 
 
@@ -443,8 +443,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item08" && Cell2.transform.GetChild(0).transform.name == "Item08")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -452,7 +452,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item16"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item16"));
             instantiate3.transform.name = "Item16";
 
 
@@ -473,8 +473,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item16" && Cell2.transform.GetChild(0).transform.name == "Item16")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -482,7 +482,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item17"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item17"));
             instantiate3.transform.name = "Item17";
 
 
@@ -503,8 +503,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item14" && Cell2.transform.GetChild(0).transform.name == "Item16" || Cell1.transform.GetChild(0).transform.name == "Item16" && Cell2.transform.GetChild(0).transform.name == "Item14")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -512,7 +512,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item18"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item18"));
             instantiate3.transform.name = "Item18";
 
 
@@ -531,8 +531,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item15" && Cell2.transform.GetChild(0).transform.name == "Item17" || Cell1.transform.GetChild(0).transform.name == "Item17" && Cell2.transform.GetChild(0).transform.name == "Item15")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
             
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -540,7 +540,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item19"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item19"));
             instantiate3.transform.name = "Item19";
 
 
@@ -559,8 +559,8 @@ public class ItemMix : MonoBehaviour {
         }
         else if (Cell1.transform.GetChild(0).transform.name == "Item10" && Cell2.transform.GetChild(0).transform.name == "Item10")
         {
-            GameObject instantiate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-            GameObject instantiate2 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
+            GameObject instantiate2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
 
             instantiate.transform.SetParent(Cell1.transform, false);
             instantiate2.transform.SetParent(Cell2.transform, false);
@@ -568,7 +568,7 @@ public class ItemMix : MonoBehaviour {
             Destroy(Cell1.transform.GetChild(0).gameObject);
             Destroy(Cell2.transform.GetChild(0).gameObject);
 
-            GameObject instantiate3 = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item20"));
+            GameObject instantiate3 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item20"));
             instantiate3.transform.name = "Item20";
 
 
