@@ -53,7 +53,7 @@ public class AdMobReward : MonoBehaviour
 			GameObject object_smokex = Instantiate(Resources.Load("Prefabs/Smokex"), new Vector3(14.02f, 0.16f, -6.4f), Quaternion.Euler(0, 0, 0)) as GameObject;
 			// Grows the smoke by 1.5 in x and y, so a scale of 1 becomes 2.5.
 			object_smokex.transform.localScale = new Vector3(object_smokex.transform.localScale.x + 1.5f, object_smokex.transform.localScale.y + 1.5f, object_smokex.transform.localScale.z);
-			GameObject obj = Instantiate(Resources.Load("Prefabs/Item/Item_Power2"), new Vector3(14.02f, 0.16f, -6.4f), Quaternion.Euler(0, 0, 0)) as GameObject;
+			Instantiate(Resources.Load("Prefabs/Item/Item_Power2"), new Vector3(14.02f, 0.16f, -6.4f), Quaternion.Euler(0, 0, 0));
 			SoundManager.Instance.PlaySE(10);
 			GameObject.Find("Canvas").transform.Find("RewardBubble").gameObject.SetActive(false);
 			GameObject.Find("RewardSwitch").transform.DOLocalMoveX(740, 2.0f);

@@ -35,9 +35,8 @@ public class Button : MonoBehaviour {
 		GameObject inventory = canvas.transform.Find ("Inventory").gameObject;
 		GameObject zukan = canvas.transform.Find ("Zukan").gameObject;
 
-		GameObject canvas3 = GameObject.Find ("Canvas");
-		GameObject button = canvas3.transform.Find ("Button").gameObject;
-		GameObject foodTool = canvas3.transform.Find ("FoodTool").gameObject;
+		GameObject button = canvas.transform.Find ("Button").gameObject;
+		GameObject foodTool = canvas.transform.Find ("FoodTool").gameObject;
 
 		GameObject listButton = button.transform.Find ("List_Button").gameObject;
 		GameObject placeButton = button.transform.Find ("Place_Button").gameObject;
@@ -45,15 +44,15 @@ public class Button : MonoBehaviour {
 		GameObject zukanButton = button.transform.Find ("Zukan_Button").gameObject;
 		GameObject bookButton = button.transform.Find ("Book_Button").gameObject;
 
-		GameObject fisherHP = canvas3.transform.Find ("FisherHP").gameObject;
-		GameObject itemTool = canvas3.transform.Find ("ItemTool").gameObject;
-		GameObject score = canvas3.transform.Find ("Score").gameObject;
+		GameObject fisherHP = canvas.transform.Find ("FisherHP").gameObject;
+		GameObject itemTool = canvas.transform.Find ("ItemTool").gameObject;
+		GameObject score = canvas.transform.Find ("Score").gameObject;
 
-		GameObject fisherManLevel = canvas3.transform.Find ("FisherManLevel").gameObject;
-		GameObject nextLevel = canvas3.transform.Find ("NextLevel").gameObject;
-		GameObject trashBox = canvas3.transform.Find ("TrashBox").gameObject;
-		GameObject config = canvas3.transform.Find ("Config").gameObject;
-		GameObject rewardSwitch = canvas3.transform.Find ("RewardSwitch").gameObject;
+		GameObject fisherManLevel = canvas.transform.Find ("FisherManLevel").gameObject;
+		GameObject nextLevel = canvas.transform.Find ("NextLevel").gameObject;
+		GameObject trashBox = canvas.transform.Find ("TrashBox").gameObject;
+		GameObject config = canvas.transform.Find ("Config").gameObject;
+		GameObject rewardSwitch = canvas.transform.Find ("RewardSwitch").gameObject;
 
 		switch (number) {
 		case 1: //エサボタン
@@ -135,8 +134,7 @@ public class Button : MonoBehaviour {
 
 				GameObject bones = GameObject.Find ("Place/Coast/Bone");
 				foreach (Transform child in bones.transform) {
-					GameObject c = child.gameObject;
-					Destroy (c);
+					Destroy (child.gameObject);
 				}
 
 				_alfa.DOFade (0.6f, 0.3f);
@@ -467,8 +465,7 @@ public class Button : MonoBehaviour {
 
 					GameObject bones = GameObject.Find ("Place/Coast/Bone");
 					foreach (Transform child in bones.transform) {
-						GameObject c = child.gameObject;
-						Destroy (c);
+						Destroy (child.gameObject);
 					}
 
 					_alfa.DOFade (0.8f, 0.5f);
@@ -573,8 +570,7 @@ public class Button : MonoBehaviour {
 
 				GameObject bones = GameObject.Find ("Place/Coast/Bone");
 				foreach (Transform child in bones.transform) {
-					GameObject c = child.gameObject;
-					Destroy (c);
+					Destroy (child.gameObject);
 				}
 
 				_alfa.DOFade (0.8f, 0.5f);

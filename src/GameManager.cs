@@ -350,7 +350,6 @@ public class GameManager : MonoBehaviour
 
             case 2:
                 GameObject item_cell2 = GameObject.Find("Canvas/ItemTool/ITEM_USED/Sheet/Cell");
-                GameObject item_2 = item_cell2.transform.GetChild(0).gameObject;
                 Destroy(item_cell2.transform.GetChild(0).gameObject);
                 GameObject item2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item02"));
                 item2.transform.SetParent(item_cell2.transform, false);
@@ -828,12 +827,10 @@ public class GameManager : MonoBehaviour
         {
             GameObject _Boat_Turo = GameObject.Find("Boat_Fisher");
             GameObject _fishingRod = GameObject.Find("Place").transform.Find("Coast").transform.Find("Boat_Fisher").transform.Find("Blow_Anim").transform.Find("Fishing line_0000").gameObject;
-            var fishingRod = _fishingRod.gameObject;
-            fishingRod.SetActive(false);
+            _fishingRod.SetActive(false);
 
             GameObject _fishingHook = GameObject.Find("Place").transform.Find("Coast").transform.Find("Boat_Fisher").transform.Find("Blow_Anim").transform.Find("Fishing hook_0000").gameObject;
-            var fishingHook = _fishingHook.gameObject;
-            fishingHook.SetActive(false);
+            _fishingHook.SetActive(false);
 
             SpriteRenderer _ss = _Boat_Turo.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
             _ss.sprite = Resources.Load("Textures/FisherMan/Fisher_0001", typeof(Sprite)) as Sprite;
@@ -842,12 +839,10 @@ public class GameManager : MonoBehaviour
         {
             GameObject _Boat_Turo = GameObject.Find("Boat_Fisher");
             GameObject _fishingRod = GameObject.Find("Place").transform.Find("Coast").transform.Find("Boat_Fisher").transform.Find("Blow_Anim").transform.Find("Fishing line_0000").gameObject;
-            var fishingRod = _fishingRod.gameObject;
-            fishingRod.SetActive(true);
+            _fishingRod.SetActive(true);
 
             GameObject _fishingHook = GameObject.Find("Place").transform.Find("Coast").transform.Find("Boat_Fisher").transform.Find("Blow_Anim").transform.Find("Fishing hook_0000").gameObject;
-            var fishingHook = _fishingHook.gameObject;
-            fishingHook.SetActive(true);
+            _fishingHook.SetActive(true);
 
             SpriteRenderer _ss = _Boat_Turo.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
             _ss.sprite = Resources.Load("Textures/FisherMan/Fisher_0000", typeof(Sprite)) as Sprite;

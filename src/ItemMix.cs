@@ -620,9 +620,6 @@ public class ItemMix : MonoBehaviour {
     /// </summary>
     void _toolmove()
     {
-        // itemtool is fetched but not used further here. Find still walks the scene every time
-        // this runs.
-        GameObject itemtool = GameObject.Find("Canvas/ItemTool");
         GameObject Cell3 = GameObject.Find("Canvas/Inventory/ITEM_MIX/Sheet/Cell_3_Mix");
 
         // GetChild(1) throws if the result cell has fewer than two children at this point. Every
