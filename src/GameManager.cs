@@ -62,9 +62,9 @@ public class GameManager : MonoBehaviour
     public GameState currentGameState;
     public int InvCount;
 
-    float ss;
+    float tick_time;
     float timeout;
-    int sv = 1;
+    int hp_ticks = 1;
 
     public int _MaxBookPage = 1;
 
@@ -129,23 +129,23 @@ public class GameManager : MonoBehaviour
 
         double seconds = ts.TotalSeconds;
 
-        Image zoom = GameObject.Find("Canvas/FisherHP/Gage").GetComponent<Image>();
+        Image hp_gage = GameObject.Find("Canvas/FisherHP/Gage").GetComponent<Image>();
         float now_hp = PlayerPrefs.GetFloat("FISHER_HP", 1.0f);
         // Stamina refills fully over 600 seconds offline. For example, 300 seconds adds 0.5 to the
         // saved gauge.
-        float int_hp = (float)seconds / 600.0f;
+        float offline_hp = (float)seconds / 600.0f;
 
         // After more than 600 seconds the gauge is simply set full. Otherwise the offline share is
         // added to the saved value, and Image.fillAmount clamps the sum to 1.
         if (seconds > 600.0)
         {
-            zoom.fillAmount = 1.0f;
+            hp_gage.fillAmount = 1.0f;
         }
         else
         {
-            now_hp = now_hp + int_hp;
+            now_hp = now_hp + offline_hp;
 
-            zoom.fillAmount = now_hp;
+            hp_gage.fillAmount = now_hp;
         }
 
         Text hp = GameObject.Find("FisherHP/Hp").GetComponent<Text>();
@@ -832,8 +832,8 @@ public class GameManager : MonoBehaviour
             GameObject _fishingHook = GameObject.Find("Place").transform.Find("Coast").transform.Find("Boat_Fisher").transform.Find("Blow_Anim").transform.Find("Fishing hook_0000").gameObject;
             _fishingHook.SetActive(false);
 
-            SpriteRenderer _ss = _Boat_Turo.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
-            _ss.sprite = Resources.Load("Textures/FisherMan/Fisher_0001", typeof(Sprite)) as Sprite;
+            SpriteRenderer _fisher = _Boat_Turo.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
+            _fisher.sprite = Resources.Load("Textures/FisherMan/Fisher_0001", typeof(Sprite)) as Sprite;
         }
         else if (FisherTool == "Item_def3" || FisherTool == "Item10")
         {
@@ -844,8 +844,8 @@ public class GameManager : MonoBehaviour
             GameObject _fishingHook = GameObject.Find("Place").transform.Find("Coast").transform.Find("Boat_Fisher").transform.Find("Blow_Anim").transform.Find("Fishing hook_0000").gameObject;
             _fishingHook.SetActive(true);
 
-            SpriteRenderer _ss = _Boat_Turo.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
-            _ss.sprite = Resources.Load("Textures/FisherMan/Fisher_0000", typeof(Sprite)) as Sprite;
+            SpriteRenderer _fisher = _Boat_Turo.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
+            _fisher.sprite = Resources.Load("Textures/FisherMan/Fisher_0000", typeof(Sprite)) as Sprite;
         }
 
 
@@ -856,21 +856,22 @@ public class GameManager : MonoBehaviour
             SlotMachine.Instance.Roll();
         }
 
-        // The block below runs about once per second. ss is reset only inside the bait, stamina
-        // and reward branches. So if none of them runs, the next frame enters the block again.
-        ss += Time.deltaTime;
+        // The block below runs about once per second. tick_time is reset only inside the bait,
+        // stamina and reward branches. So if none of them runs, the next frame enters the block
+        // again.
+        tick_time += Time.deltaTime;
         timeout = 1f;
 
-        if (ss > timeout)
+        if (tick_time > timeout)
         {
             //------餌時間
 
-            Image zoom2 = GameObject.Find("Canvas/FoodTool/Fill/Gage").GetComponent<Image>();
+            Image food_gage = GameObject.Find("Canvas/FoodTool/Fill/Gage").GetComponent<Image>();
             GameObject food_cell = GameObject.Find("FoodTool/FOOD_USED/Sheet/Cell");
 
             // When the gauge is empty, the bait icon is swapped for Item_non once. The name check
             // stops the swap from repeating on later ticks.
-            if (zoom2.fillAmount <= 0.0f && food_cell.transform.GetChild(0).name != "Item_non(Clone)")
+            if (food_gage.fillAmount <= 0.0f && food_cell.transform.GetChild(0).name != "Item_non(Clone)")
             {
                 Destroy(food_cell.transform.GetChild(0).gameObject);
                 GameObject item = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
@@ -886,64 +887,64 @@ public class GameManager : MonoBehaviour
                         // Each tick drains 1/900 of the gauge, so 15-minute bait lasts 900 ticks
                         // and matches foodtime(15 * 60). The other states use 1800, 3600, 10800
                         // and 86400 ticks for 30 minutes, 1 hour, 3 hours and 24 hours.
-                        zoom2.fillAmount -= 1f / 900f;
+                        food_gage.fillAmount -= 1f / 900f;
                         // The gauge is saved on every tick, so a restart resumes from the latest
                         // value.
-                        PlayerPrefs.SetFloat("FOOD_HP", zoom2.fillAmount);
+                        PlayerPrefs.SetFloat("FOOD_HP", food_gage.fillAmount);
                         PlayerPrefs.Save();
-                        ss = 0f;
+                        tick_time = 0f;
                         break;
 
                     case GameState.FOOD_2:
-                        zoom2.fillAmount -= 1f / 1800f;
-                        PlayerPrefs.SetFloat("FOOD_HP", zoom2.fillAmount);
+                        food_gage.fillAmount -= 1f / 1800f;
+                        PlayerPrefs.SetFloat("FOOD_HP", food_gage.fillAmount);
                         PlayerPrefs.Save();
-                        ss = 0f;
+                        tick_time = 0f;
                         break;
 
                     case GameState.FOOD_3:
-                        zoom2.fillAmount -= 1f / 3600f;
-                        PlayerPrefs.SetFloat("FOOD_HP", zoom2.fillAmount);
+                        food_gage.fillAmount -= 1f / 3600f;
+                        PlayerPrefs.SetFloat("FOOD_HP", food_gage.fillAmount);
                         PlayerPrefs.Save();
-                        ss = 0f;
+                        tick_time = 0f;
                         break;
 
                     case GameState.FOOD_4:
-                        zoom2.fillAmount -= 1f / 10800f;
-                        PlayerPrefs.SetFloat("FOOD_HP", zoom2.fillAmount);
+                        food_gage.fillAmount -= 1f / 10800f;
+                        PlayerPrefs.SetFloat("FOOD_HP", food_gage.fillAmount);
                         PlayerPrefs.Save();
-                        ss = 0f;
+                        tick_time = 0f;
                         break;
 
                     case GameState.FOOD_5:
-                        zoom2.fillAmount -= 1f / 86400f;
-                        PlayerPrefs.SetFloat("FOOD_HP", zoom2.fillAmount);
+                        food_gage.fillAmount -= 1f / 86400f;
+                        PlayerPrefs.SetFloat("FOOD_HP", food_gage.fillAmount);
                         PlayerPrefs.Save();
-                        ss = 0f;
+                        tick_time = 0f;
                         break;
                 }
             }
 
            ///------体力時間
-            Image zoom = GameObject.Find("Canvas/FisherHP/Gage").GetComponent<Image>();
+            Image hp_gage = GameObject.Find("Canvas/FisherHP/Gage").GetComponent<Image>();
 
-            if (zoom.fillAmount < 1.0f)
+            if (hp_gage.fillAmount < 1.0f)
             {
-                // sv counts ticks while stamina is below full. On the 151st tick it adds a quarter
-                // of the gauge, so an empty gauge takes about 600 ticks to fill.
-                sv++;
-                if (sv > 150)
+                // hp_ticks counts ticks while stamina is below full. On the 151st tick it adds a
+                // quarter of the gauge, so an empty gauge takes about 600 ticks to fill.
+                hp_ticks++;
+                if (hp_ticks > 150)
                 {
-                    if(zoom.fillAmount >= 1.0f)
+                    if(hp_gage.fillAmount >= 1.0f)
                     {
                         return;
                     }
                     else
                     {
-                        zoom.fillAmount += 0.25f;
-                        PlayerPrefs.SetFloat("FISHER_HP", zoom.fillAmount);
+                        hp_gage.fillAmount += 0.25f;
+                        PlayerPrefs.SetFloat("FISHER_HP", hp_gage.fillAmount);
                         PlayerPrefs.Save();
-                        ss = 0f;
+                        tick_time = 0f;
 
                         Image _alfa3 = GameObject.Find("FadeBlack3").GetComponent<Image>();
                         _alfa3.DOFade(0.0f, 0.5f);
@@ -955,15 +956,15 @@ public class GameManager : MonoBehaviour
                         Text hp = GameObject.Find("FisherHP/Hp").GetComponent<Text>();
                         // The same 0–10000 display scale as at start-up is used here, but without
                         // the +1.
-                        float f = zoom.fillAmount * 10000;
+                        float f = hp_gage.fillAmount * 10000;
                         int n2 = (int)f;
                         hp.text = n2.ToString();
                         // The counter restarts after each quarter refill, so the next quarter
                         // again waits about 150 ticks.
-                        sv = 1;
+                        hp_ticks = 1;
                     }
                 }
-                ss = 0f;
+                tick_time = 0f;
 
             }
 
@@ -991,7 +992,7 @@ public class GameManager : MonoBehaviour
                         _videoshowcount = 0;
                     }
                 }
-                ss = 0f;
+                tick_time = 0f;
             }
         }
 
@@ -1028,10 +1029,10 @@ public class GameManager : MonoBehaviour
                 {
                     if (level == 3 || level == 5 || level == 10 || level == 20 || level == 30 || level == 35 || level == 40 || level == 45 || level == 50 || level == 55)
                     {
-                        var Foodgreass = Resources.Load<GameObject>("Prefabs/Turo/FoodGlass");
+                        var foodGlass = Resources.Load<GameObject>("Prefabs/Turo/FoodGlass");
 
                         GameObject _food_back = GameObject.Find("Place/Beach/BG");
-                        GameObject _ins_glass = Instantiate(Foodgreass);
+                        GameObject _ins_glass = Instantiate(foodGlass);
                         _ins_glass.transform.SetParent(_food_back.transform, false);
                         _ins_glass.name = "FoodGlass";
 
@@ -1377,11 +1378,11 @@ public class GameManager : MonoBehaviour
             GameObject _fishK = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_FishK").gameObject;
             _fishK.SetActive(false);
 
-            GameObject _sark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
-            _sark.SetActive(false);
+            GameObject _shark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
+            _shark.SetActive(false);
 
-            GameObject _ucni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
-            _ucni.SetActive(false);
+            GameObject _uni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
+            _uni.SetActive(false);
 
             GameObject _bg_etc = GameObject.Find("Place").transform.Find("Coast").transform.Find("BG").transform.Find("BG_etc").gameObject;
             _bg_etc.SetActive(false);
@@ -1389,12 +1390,12 @@ public class GameManager : MonoBehaviour
             SpriteRenderer _bg_sky = GameObject.Find("Place/Coast/BG/BG_Sky").GetComponent<SpriteRenderer>();
             _bg_sky.DOColor(new Color(26.0f / 255.0f, 40.0f / 255.0f, 71.0f / 255.0f), 5.0f);
 
-            GameObject _Fade = GameObject.Find("Place/Coast/BG/BG_Sea");
-            Animator _ani = _Fade.GetComponent<Animator>();
+            GameObject _sea = GameObject.Find("Place/Coast/BG/BG_Sea");
+            Animator _ani = _sea.GetComponent<Animator>();
             _ani.enabled = false;
 
-            SpriteRenderer _bg_ = GameObject.Find("Place/Coast/BG/BG_Sea").GetComponent<SpriteRenderer>();
-            _bg_.DOColor(new Color(49.0f / 255.0f, 21.0f / 255.0f, 39.0f / 255.0f), 5.0f);
+            SpriteRenderer _sea_sprite = GameObject.Find("Place/Coast/BG/BG_Sea").GetComponent<SpriteRenderer>();
+            _sea_sprite.DOColor(new Color(49.0f / 255.0f, 21.0f / 255.0f, 39.0f / 255.0f), 5.0f);
 
             SpriteRenderer _w_top = GameObject.Find("Place/Coast/BG/Water_Top").GetComponent<SpriteRenderer>();
             _w_top.DOColor(new Color(33.0f / 255.0f, 16.0f / 255.0f, 51.0f / 255.0f), 5.0f);
@@ -1502,7 +1503,7 @@ public class GameManager : MonoBehaviour
         float foodhp = PlayerPrefs.GetFloat("FOOD_HP", 0.0f);
         // This is the share of the bait's duration already used up. For example, 450 seconds on
         // 15-minute bait (900 seconds) gives 0.5, so the gauge restarts at 0.5.
-        float int_hp = (float)seconds / _foodtime;
+        float used_hp = (float)seconds / _foodtime;
 
         // Once the whole duration has passed, the gauge is emptied and the bait icon in the cell
         // is removed. currentGameState keeps the bait state that was set just before this call.
@@ -1516,7 +1517,7 @@ public class GameManager : MonoBehaviour
         {
             // The remaining share is worked out from elapsed time alone. The stored FOOD_HP value
             // read above is replaced, not added to.
-            foodhp = 1f - int_hp;
+            foodhp = 1f - used_hp;
             // Float rounding can bring the result to zero or below even when seconds is less than
             // _foodtime. The icon is removed in that case as well.
             if (foodhp <= 0.0f)
@@ -1580,22 +1581,22 @@ public class GameManager : MonoBehaviour
         GameObject _fishL = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_FishL").gameObject;
         _fishL.SetActive(false);
 
-        GameObject _sark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
-        _sark.SetActive(true);
+        GameObject _shark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
+        _shark.SetActive(true);
 
-        GameObject _ucni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
-        _ucni.SetActive(true);
+        GameObject _uni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
+        _uni.SetActive(true);
 
 
-        Appear_BlowRed bloRed_01 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
+        Appear_BlowRed blowRed = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
         // Random.Range with int arguments excludes the maximum, so (4, 6) gives 4 or 5, and the
         // appear time (2, 5) gives 2 to 4.
-        bloRed_01.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_01.appearTime = UnityEngine.Random.Range(2, 5);
+        blowRed.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowRed.appearTime = UnityEngine.Random.Range(2, 5);
 
-        Appear_BlowNormal bloRed_02 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
-        bloRed_02.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_02.appearTime = UnityEngine.Random.Range(1, 4);
+        Appear_BlowNormal blowNormal = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
+        blowNormal.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowNormal.appearTime = UnityEngine.Random.Range(1, 4);
     }
 
     void FishLevel_2()
@@ -1657,19 +1658,19 @@ public class GameManager : MonoBehaviour
         GameObject _fishL = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_FishL").gameObject;
         _fishL.SetActive(false);
 
-        GameObject _sark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
-        _sark.SetActive(true);
+        GameObject _shark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
+        _shark.SetActive(true);
 
-        GameObject _ucni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
-        _ucni.SetActive(true);
+        GameObject _uni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
+        _uni.SetActive(true);
 
-        Appear_BlowRed bloRed_01 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
-        bloRed_01.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_01.appearTime = UnityEngine.Random.Range(4, 8);
+        Appear_BlowRed blowRed = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
+        blowRed.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowRed.appearTime = UnityEngine.Random.Range(4, 8);
 
-        Appear_BlowNormal bloRed_02 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
-        bloRed_02.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_02.appearTime = UnityEngine.Random.Range(4, 8);
+        Appear_BlowNormal blowNormal = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
+        blowNormal.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowNormal.appearTime = UnityEngine.Random.Range(4, 8);
     }
 
     void FishLevel_3()
@@ -1729,19 +1730,19 @@ public class GameManager : MonoBehaviour
         GameObject _fishL = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_FishL").gameObject;
         _fishL.SetActive(false);
 
-        GameObject _sark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
-        _sark.SetActive(true);
+        GameObject _shark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
+        _shark.SetActive(true);
 
-        GameObject _ucni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
-        _ucni.SetActive(true);
+        GameObject _uni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
+        _uni.SetActive(true);
 
-        Appear_BlowRed bloRed_01 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
-        bloRed_01.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_01.appearTime = UnityEngine.Random.Range(2, 5);
+        Appear_BlowRed blowRed = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
+        blowRed.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowRed.appearTime = UnityEngine.Random.Range(2, 5);
 
-        Appear_BlowNormal bloRed_02 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
-        bloRed_02.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_02.appearTime = UnityEngine.Random.Range(1, 4);
+        Appear_BlowNormal blowNormal = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
+        blowNormal.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowNormal.appearTime = UnityEngine.Random.Range(1, 4);
     }
 
     void FishLevel_4()
@@ -1803,20 +1804,20 @@ public class GameManager : MonoBehaviour
         GameObject _fishL = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_FishL").gameObject;
         _fishL.SetActive(false);
 
-        GameObject _ucni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
-        _ucni.SetActive(false);
+        GameObject _uni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
+        _uni.SetActive(false);
 
-        GameObject _sark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
-        _sark.SetActive(false);
+        GameObject _shark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
+        _shark.SetActive(false);
 
-        Appear_BlowRed bloRed_01 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
-        bloRed_01.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_01.appearTime = UnityEngine.Random.Range(4, 8);
+        Appear_BlowRed blowRed = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
+        blowRed.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowRed.appearTime = UnityEngine.Random.Range(4, 8);
 
-        Appear_BlowNormal bloRed_02 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
+        Appear_BlowNormal blowNormal = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
         // Only at this bait level do normal puffers come in larger groups, 6 to 9.
-        bloRed_02.max = UnityEngine.Random.Range(6, 10);//ランダムで6~9が生成
-        bloRed_02.appearTime = UnityEngine.Random.Range(1, 4);
+        blowNormal.max = UnityEngine.Random.Range(6, 10);//ランダムで6~9が生成
+        blowNormal.appearTime = UnityEngine.Random.Range(1, 4);
     }
 
     void FishLevel_5()
@@ -1877,19 +1878,19 @@ public class GameManager : MonoBehaviour
             _fishK.SetActive(true);
         }
 
-        GameObject _ucni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
-        _ucni.SetActive(false);
+        GameObject _uni = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject;
+        _uni.SetActive(false);
 
-        GameObject _sark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
-        _sark.SetActive(false);
+        GameObject _shark = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject;
+        _shark.SetActive(false);
 
-        Appear_BlowRed bloRed_01 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
-        bloRed_01.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_01.appearTime = UnityEngine.Random.Range(2, 5);
+        Appear_BlowRed blowRed = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.GetComponent<Appear_BlowRed>();
+        blowRed.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowRed.appearTime = UnityEngine.Random.Range(2, 5);
 
-        Appear_BlowNormal bloRed_02 = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
-        bloRed_02.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
-        bloRed_02.appearTime = UnityEngine.Random.Range(1, 4);
+        Appear_BlowNormal blowNormal = GameObject.Find("Place").transform.Find("Coast").transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.GetComponent<Appear_BlowNormal>();
+        blowNormal.max = UnityEngine.Random.Range(4, 6);//ランダムで4~5が生成
+        blowNormal.appearTime = UnityEngine.Random.Range(1, 4);
     }
 
     /// <summary>
@@ -1904,8 +1905,8 @@ public class GameManager : MonoBehaviour
         GameObject item0 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
         item0.transform.SetParent(food_cell0.transform, false);
 
-        GameObject _zanzou = GameObject.Find("Place/Coast/FishsAppear");
-        _zanzou.SetActive(false);
+        GameObject _fishs = GameObject.Find("Place/Coast/FishsAppear");
+        _fishs.SetActive(false);
 
         // The bait prompt is shown only once, while _alart is set, and never during the tutorial.
         if (_alart && !_tutoswitch)
