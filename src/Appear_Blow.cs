@@ -39,7 +39,7 @@ public class Appear_Blow : MonoBehaviour
     private bool SpeechSwitch;
     private int ct;
 
-    private float _killcount;//使用道具に応じたHP消費倍率
+    private float _hprate;//使用道具に応じたHP消費倍率
 
 
 
@@ -65,7 +65,7 @@ public class Appear_Blow : MonoBehaviour
             // exactly one frame and is cleared here; later held frames lower it again.
             if (blow_switch == true)
             {
-                GameObject Anim = GameObject.Find("Place/Coast/Boat_Fisher/Blow_Anim").gameObject;
+                GameObject Anim = GameObject.Find("Place/Coast/Boat_Fisher/Blow_Anim");
                 Animator _anim = Anim.GetComponent<Animator>();
                 _anim.SetBool("Is_HookUp", true);
 
@@ -73,7 +73,7 @@ public class Appear_Blow : MonoBehaviour
             }
             else
             {
-                GameObject Anim = GameObject.Find("Place/Coast/Boat_Fisher/Blow_Anim").gameObject;
+                GameObject Anim = GameObject.Find("Place/Coast/Boat_Fisher/Blow_Anim");
                 Animator _anim = Anim.GetComponent<Animator>();
                 _anim.SetBool("Is_HookUp", false);
             }
@@ -113,9 +113,9 @@ public class Appear_Blow : MonoBehaviour
                 // 使用道具判別（GameObject比較）
                 //------------------------------------------
                 //使用道具格納Cell
-                GameObject _item = GameObject.Find("Canvas/ItemTool/ITEM_USED/Sheet/Cell");
+                GameObject _tool_cell = GameObject.Find("Canvas/ItemTool/ITEM_USED/Sheet/Cell");
                 //Cellに格納されているアイテム
-                GameObject _item_obj__ = _item.transform.GetChild(0).gameObject;
+                GameObject _tool = _tool_cell.transform.GetChild(0).gameObject;
 
 
                 //当たった物のタグで処理を分ける
@@ -126,7 +126,7 @@ public class Appear_Blow : MonoBehaviour
                     // after 1 s, kill counters, then _drop before _nextlevelon. With any other
                     // tool it spins and is released.
                     case "BlowFish":
-                        if (_item_obj__.name == "Item_def3" || _item_obj__.name == "Item10" || _item_obj__.name == "Item09" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                        if (_tool.name == "Item_def3" || _tool.name == "Item10" || _tool.name == "Item09" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                         {
                             // Disabling the collider first keeps a second click from catching
                             // this fish twice during its 1 s exit.
@@ -175,7 +175,7 @@ public class Appear_Blow : MonoBehaviour
 
 
                     case "BlowFishRed":
-                        if (_item_obj__.name == "Item_def3" || _item_obj__.name == "Item10" || _item_obj__.name == "Item09" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                        if (_tool.name == "Item_def3" || _tool.name == "Item10" || _tool.name == "Item09" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                         {
                             _hit.collider.enabled = false;
                             Animator Anim = _hit.collider.GetComponentInChildren<Animator>();
@@ -215,7 +215,7 @@ public class Appear_Blow : MonoBehaviour
                     // Yellow also pays out coins. Eleven Coin prefabs spawn at the hit point, one
                     // kept in _itemicon02 and ten in the loop, on top of any coin _drop may roll.
                     case "Yellow":
-                        if (_item_obj__.name == "Item_def3" || _item_obj__.name == "Item10" || _item_obj__.name == "Item09" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                        if (_tool.name == "Item_def3" || _tool.name == "Item10" || _tool.name == "Item09" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                         {
                             _hit.collider.enabled = false;
                             Animator Anim = _hit.collider.GetComponentInChildren<Animator>();
@@ -271,7 +271,7 @@ public class Appear_Blow : MonoBehaviour
 
 
                     case "Uni":
-                        if (_item_obj__.name == "Item_def3" || _item_obj__.name == "Item10" || _item_obj__.name == "Item09" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                        if (_tool.name == "Item_def3" || _tool.name == "Item10" || _tool.name == "Item09" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                         {
                             _hit.collider.enabled = false;
                             Animator Anim = _hit.collider.GetComponentInChildren<Animator>();
@@ -315,7 +315,7 @@ public class Appear_Blow : MonoBehaviour
                         //level1以上で釣れるように
                         if (GameManager.Instance.level >= 1)
                         {
-                            if (_item_obj__.name == "Item_def3" || _item_obj__.name == "Item10" || _item_obj__.name == "Item09" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item_def3" || _tool.name == "Item10" || _tool.name == "Item09" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -397,7 +397,7 @@ public class Appear_Blow : MonoBehaviour
                         {
                             // FishB rejects Item_def3, unlike FishA and FishC, so from this fish
                             // on the starting tool no longer works.
-                            if (_item_obj__.name == "Item09" || _item_obj__.name == "Item10" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item09" || _tool.name == "Item10" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -468,7 +468,7 @@ public class Appear_Blow : MonoBehaviour
                         //level10以上で釣れるように
                         if (GameManager.Instance.level >= 10)
                         {
-                            if (_item_obj__.name == "Item_def3" || _item_obj__.name == "Item10" || _item_obj__.name == "Item09" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item_def3" || _tool.name == "Item10" || _tool.name == "Item09" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -543,7 +543,7 @@ public class Appear_Blow : MonoBehaviour
                             // From FishD on, a catch also plays the strong effect sound, and the
                             // shared kill counter is incremented after _nextlevelon rather than
                             // before.
-                            if (_item_obj__.name == "Item10" || _item_obj__.name == "Item09"|| _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item10" || _tool.name == "Item09"|| _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -615,7 +615,7 @@ public class Appear_Blow : MonoBehaviour
                         //level20以上で釣れるように
                         if (GameManager.Instance.level >= 20)
                         {
-                            if (_item_obj__.name == "Item10" || _item_obj__.name == "Item09" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item10" || _tool.name == "Item09" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -687,7 +687,7 @@ public class Appear_Blow : MonoBehaviour
                         //level25以上で釣れるように
                         if (GameManager.Instance.level >= 25)
                         {
-                            if (_item_obj__.name == "Item09" || _item_obj__.name == "Item10" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item09" || _tool.name == "Item10" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -760,7 +760,7 @@ public class Appear_Blow : MonoBehaviour
                         //level30以上で釣れるように
                         if (GameManager.Instance.level >= 30)
                         {
-                            if (_item_obj__.name == "Item09" || _item_obj__.name == "Item10" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item09" || _tool.name == "Item10" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -832,7 +832,7 @@ public class Appear_Blow : MonoBehaviour
                         //level35以上で釣れるように
                         if (GameManager.Instance.level >= 35)
                         {
-                            if (_item_obj__.name == "Item09" || _item_obj__.name == "Item10" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item09" || _tool.name == "Item10" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -905,7 +905,7 @@ public class Appear_Blow : MonoBehaviour
                         //level50以上で釣れるように
                         if (GameManager.Instance.level >= 50)
                         {
-                            if (_item_obj__.name == "Item09" || _item_obj__.name == "Item10" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item09" || _tool.name == "Item10" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -978,7 +978,7 @@ public class Appear_Blow : MonoBehaviour
                         //level60以上で釣れるように
                         if (GameManager.Instance.level >= 60)
                         {
-                            if (_item_obj__.name == "Item09" || _item_obj__.name == "Item10" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item09" || _tool.name == "Item10" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -1052,7 +1052,7 @@ public class Appear_Blow : MonoBehaviour
                         {
                             // FishK and FishL also reject Item09, so only Item10, Item18, Item19
                             // and Item20 remain valid.
-                            if (  _item_obj__.name == "Item10" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (  _tool.name == "Item10" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -1122,7 +1122,7 @@ public class Appear_Blow : MonoBehaviour
                         //level65以上で釣れるように
                         if (GameManager.Instance.level >= 65)
                         {
-                            if (_item_obj__.name == "Item10" || _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                            if (_tool.name == "Item10" || _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                             {
                                 _hit.collider.enabled = false;
                                 Collider ef_damage = _hit.collider;
@@ -1196,7 +1196,7 @@ public class Appear_Blow : MonoBehaviour
                     // The shark needs a strong tool. The catch gives 500 bonus score and bone
                     // index 0, and the voice call is skipped.
                     case "Shark":
-                        if (_item_obj__.name == "Item09" || _item_obj__.name == "Item10"|| _item_obj__.name == "Item18" || _item_obj__.name == "Item19" || _item_obj__.name == "Item20")
+                        if (_tool.name == "Item09" || _tool.name == "Item10"|| _tool.name == "Item18" || _tool.name == "Item19" || _tool.name == "Item20")
                         {
                             _hit.collider.enabled = false;
                             _hit.collider.GetComponentInChildren<Animator>().SetBool("Is_Damage", true);
@@ -1222,8 +1222,8 @@ public class Appear_Blow : MonoBehaviour
 
                             //仮ダメージ演出
                             SoundManager.Instance.PlayLimit2((int)SE.SE16_NonH_Limit);
-                            GameObject SE_Se = GameObject.Find("Place/Coast/BG/BG_Sea");
-                            Animator Sea_anim = SE_Se.GetComponent<Animator>();
+                            GameObject _sea = GameObject.Find("Place/Coast/BG/BG_Sea");
+                            Animator Sea_anim = _sea.GetComponent<Animator>();
                             Sea_anim.SetBool("Is_Damage", true);
 
                             // This resets the sea Is_Damage flag 1 s later. Repeated hits re-raise
@@ -1620,7 +1620,7 @@ Quaternion.Euler(0, 0, 0));
     {
         // The int overload excludes 6, giving 1..5, so num == 3 is a 20% coin chance.
         int num = UnityEngine.Random.Range(1, 6);
-        float rad = UnityEngine.Random.Range(-0.3f, 0.3f);
+        float offset_x = UnityEngine.Random.Range(-0.3f, 0.3f);
 
         //コインドロップ判定
         if (num == 3)
@@ -1629,13 +1629,13 @@ Quaternion.Euler(0, 0, 0));
                 new Vector3(hit_x, hit_y, -7f),
                 Quaternion.identity);
 
-            // The coin stays unclickable until its 0.15 s hop, offset sideways by rad in
+            // The coin stays unclickable until its 0.15 s hop, offset sideways by offset_x in
             // -0.3..0.3, finishes.
             _itemicon01.GetComponent<Collider>().enabled = false;
 
             var seq = DOTween.Sequence()
                 .OnComplete(() => _itemicon01.GetComponent<Collider>().enabled = true)
-                .Append(_itemicon01.transform.DOLocalMove(new Vector3(rad, 1.25f, 0), 0.15f).SetRelative());
+                .Append(_itemicon01.transform.DOLocalMove(new Vector3(offset_x, 1.25f, 0), 0.15f).SetRelative());
             seq.Play();
 
         }
@@ -1803,37 +1803,37 @@ Quaternion.Euler(0, 0, 0));
             // 使用道具判別（GameObject比較）
             //------------------------------------------
             //使用道具格納Cell
-            GameObject _item = GameObject.Find("Canvas/ItemTool/ITEM_USED/Sheet/Cell");
+            GameObject _tool_cell = GameObject.Find("Canvas/ItemTool/ITEM_USED/Sheet/Cell");
             //Cellに格納されているアイテム
-            GameObject _item_obj__ = _item.transform.GetChild(0).gameObject;
+            GameObject _tool = _tool_cell.transform.GetChild(0).gameObject;
 
             // These are the stamina multipliers per tool. Lower means cheaper; Item19 is the
             // lightest at 0.5. An unlisted tool keeps the multiplier from the previous catch,
             // which starts at 0.
-            switch (_item_obj__.name)
+            switch (_tool.name)
             {
                 case "Item_def3":
-                    this._killcount = 3.5f;
+                    this._hprate = 3.5f;
                     break;
 
                 case "Item09":
-                    this._killcount = 2.3f;
+                    this._hprate = 2.3f;
                     break;
 
                 case "Item10":
-                    this._killcount = 1.2f;
+                    this._hprate = 1.2f;
                     break;
 
                 case "Item18":
-                    this._killcount = 1f;
+                    this._hprate = 1f;
                     break;
 
                 case "Item20":
-                    this._killcount = 0.7f;
+                    this._hprate = 0.7f;
                     break;
 
                 case "Item19":
-                    this._killcount = 0.5f;
+                    this._hprate = 0.5f;
                     break;
 
 
@@ -1847,7 +1847,7 @@ Quaternion.Euler(0, 0, 0));
             ItemlifeGage = GameObject.Find("Canvas/FisherHP/Gage").GetComponent<Image>();
             // The cost is fisherhp times the multiplier. Example: a FishA catch (0.003) with
             // Item_def3 (3.5) removes 0.0105 of the gauge.
-            this.ItemlifeGage.fillAmount -= fisherhp * _killcount;
+            this.ItemlifeGage.fillAmount -= fisherhp * _hprate;
             FisherHPSave();
 
             GameManager.Instance.score += _bonescore;
@@ -2021,8 +2021,8 @@ Quaternion.Euler(0, 0, 0));
     /// </summary>
     void _bgnormal()
     {
-        GameObject SE_Se = GameObject.Find("Place/Coast/BG/BG_Sea");
-        Animator Sea_anim = SE_Se.GetComponent<Animator>();
+        GameObject _sea = GameObject.Find("Place/Coast/BG/BG_Sea");
+        Animator Sea_anim = _sea.GetComponent<Animator>();
         Sea_anim.SetBool("Is_Damage", false);
     }
 

@@ -13,7 +13,7 @@ public class Button : MonoBehaviour {
 	private bool _switch3 = false;
 	private bool _switch4 = false;
 
-	private int _bunner = 0;
+	private int _banner = 0;
 
 	public List<GameObject> ItemList = new List<GameObject> ();
 
@@ -128,8 +128,8 @@ public class Button : MonoBehaviour {
 			} else {
 				// Opening a panel resets the fishing line sprite to a short length and destroys
 				// any spawned bones, so an in-progress cast is cleared visually.
-				GameObject bone = GameObject.Find ("Place/Coast/Boat_Fisher/Blow_Anim/Fishing line_0000").gameObject;
-				SpriteRenderer spriteR = bone.GetComponent<SpriteRenderer> ();
+				GameObject line = GameObject.Find ("Place/Coast/Boat_Fisher/Blow_Anim/Fishing line_0000");
+				SpriteRenderer spriteR = line.GetComponent<SpriteRenderer> ();
 				spriteR.size = new Vector2 (0.05f, 1);
 
 				GameObject bones = GameObject.Find ("Place/Coast/Bone");
@@ -188,10 +188,10 @@ public class Button : MonoBehaviour {
 
 				// An interstitial ad is shown on every third return to the island: the counter
 				// goes 1, 2, then 3 shows the ad and resets it to 0.
-				_bunner = _bunner + 1;
-				if (_bunner > 2) {
+				_banner = _banner + 1;
+				if (_banner > 2) {
 					BannerControl.instance.viewInterstitial ();
-					_bunner = 0;
+					_banner = 0;
 				}
 					
 
@@ -263,8 +263,8 @@ public class Button : MonoBehaviour {
 					_alfa.DOFade (0f, 0.3f)
 				);
 
-				GameObject bone = GameObject.Find ("Place/Coast/Boat_Fisher/Blow_Anim/Fishing line_0000").gameObject;
-				SpriteRenderer spriteR = bone.GetComponent<SpriteRenderer> ();
+				GameObject line = GameObject.Find ("Place/Coast/Boat_Fisher/Blow_Anim/Fishing line_0000");
+				SpriteRenderer spriteR = line.GetComponent<SpriteRenderer> ();
 				spriteR.size = new Vector2 (0.05f, 1);
 
 				listButton.SetActive (false);
@@ -459,8 +459,8 @@ public class Button : MonoBehaviour {
 					NewAlartSwitch ();
 
 				} else {
-					GameObject bone = GameObject.Find ("Place/Coast/Boat_Fisher/Blow_Anim/Fishing line_0000").gameObject;
-					SpriteRenderer spriteR = bone.GetComponent<SpriteRenderer> ();
+					GameObject line = GameObject.Find ("Place/Coast/Boat_Fisher/Blow_Anim/Fishing line_0000");
+					SpriteRenderer spriteR = line.GetComponent<SpriteRenderer> ();
 					spriteR.size = new Vector2 (0.05f, 1);
 
 					GameObject bones = GameObject.Find ("Place/Coast/Bone");
@@ -564,8 +564,8 @@ public class Button : MonoBehaviour {
 				NewAlartSwitch ();
 
 			} else {
-				GameObject bone = GameObject.Find ("Place/Coast/Boat_Fisher/Blow_Anim/Fishing line_0000").gameObject;
-				SpriteRenderer spriteR = bone.GetComponent<SpriteRenderer> ();
+				GameObject line = GameObject.Find ("Place/Coast/Boat_Fisher/Blow_Anim/Fishing line_0000");
+				SpriteRenderer spriteR = line.GetComponent<SpriteRenderer> ();
 				spriteR.size = new Vector2 (0.05f, 1);
 
 				GameObject bones = GameObject.Find ("Place/Coast/Bone");
