@@ -10,7 +10,7 @@ public class AdMobReward : MonoBehaviour
 	public static AdMobReward instance;
 	RewardBasedVideoAd rewardBasedVideo;
 	bool rewardBasedEventHandlersSet = false;
-	bool IsReworded = false;
+	bool IsRewarded = false;
 	bool IsClosed = false;
 
 	void Awake()
@@ -45,10 +45,10 @@ public class AdMobReward : MonoBehaviour
 	{
 		// Ad handlers only set flags, and the scene work happens here on Unity's main thread. The
 		// reward needs both the reward and the close, in either order.
-		if (IsReworded && IsClosed)
+		if (IsRewarded && IsClosed)
 		{
 			// Cleared first so one watched ad grants one item.
-			IsReworded = false;
+			IsRewarded = false;
 			IsClosed = false;
 			GameObject object_smokex = Instantiate(Resources.Load("Prefabs/Smokex"), new Vector3(14.02f, 0.16f, -6.4f), Quaternion.Euler(0, 0, 0)) as GameObject;
 			// Grows the smoke by 1.5 in x and y, so a scale of 1 becomes 2.5.
@@ -101,7 +101,7 @@ public class AdMobReward : MonoBehaviour
 
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
-		IsReworded = true;
+		IsRewarded = true;
 	}
 
 	public void HandleRewardBasedVideoRewardedClosed(object sender, EventArgs args)

@@ -173,17 +173,17 @@ public class DummyControlUnit : MonoBehaviour {
                         // FisherHP/Gage must be active to be found.
                         _prefabsHPGage.fillAmount = 1f;
 
-                        GameObject _item_bomb = GameObject.Find("Canvas/ItemTool/ITEM_USED/Sheet/Cell");
+                        GameObject _tool_cell = GameObject.Find("Canvas/ItemTool/ITEM_USED/Sheet/Cell");
                         //_データを消す　新しいアイテムを出す
-                        Destroy(_item_bomb.transform.GetChild(0).gameObject);
-                        //_item_bombは子オブジェクトを見てる
+                        Destroy(_tool_cell.transform.GetChild(0).gameObject);
+                        //_tool_cellは子オブジェクトを見てる
                         GameObject create = Instantiate(Resources.Load<GameObject>("Prefabs/Item/UI_Bomb"), new Vector3(0, 0, -5), Quaternion.Euler(0.0f, 0.0f, 0.0f));
-                        create.transform.SetParent(_item_bomb.transform, false);
+                        create.transform.SetParent(_tool_cell.transform, false);
                         // Adds 1.2 to x and y: a prefab scale of 1 gives 2.2. The power item is
                         // destroyed at frame end and replaced by UI_Bomb and an Item_non.
                         create.transform.localScale = new Vector3(create.transform.localScale.x + 1.2f, create.transform.localScale.y + 1.2f, create.transform.localScale.z);
                         var create2 = Instantiate(Resources.Load<GameObject>("Prefabs/Item/Item_non"));
-                        create2.transform.SetParent(_item_bomb.transform, false);
+                        create2.transform.SetParent(_tool_cell.transform, false);
 
                         //画面スイッチ
                         sw = false;

@@ -31,7 +31,7 @@ public class FoodMix : MonoBehaviour {
 		GameObject itemuseobj = itemuse.transform.GetChild (0).gameObject;
 
 		//獲得してるアイテム
-		GameObject getitem004 = GameObject.Find ("Canvas/Inventory/ITEM_GET/Sheet");
+		GameObject inventory = GameObject.Find ("Canvas/Inventory/ITEM_GET/Sheet");
 
 		//ゲージイメージ
 		Image fillusegage = GameObject.Find ("Canvas/FoodTool/Fill/Gage").GetComponent<Image> ();
@@ -80,7 +80,7 @@ public class FoodMix : MonoBehaviour {
 			// The first inventory cell with no children gets the item and a highlight.
 			for (int i = 0; i < 20; i++) {
 				//(20は獲得できるアイテムの数)
-				Transform childTrans = getitem004.transform.GetChild (i);
+				Transform childTrans = inventory.transform.GetChild (i);
 				int childCount = childTrans.childCount;
 
 				if (childCount == 0) {
@@ -156,18 +156,18 @@ public class FoodMix : MonoBehaviour {
 		// Setting the bait ends tutorial step 1.
 		GameManager.Instance._tuto1 = false;
 		//獲得してるアイテムのセル
-		GameObject getitem00 = GameObject.Find ("Canvas/Inventory/ITEM_GET/Sheet");
+		GameObject inventory = GameObject.Find ("Canvas/Inventory/ITEM_GET/Sheet");
 		// One placeholder is created, and reparenting it moves it along, so it rests in the last
 		// empty cell.
-		GameObject item_nother = Instantiate (Resources.Load ("Prefabs/Item/Item_non") as GameObject);
+		GameObject item_non = Instantiate (Resources.Load ("Prefabs/Item/Item_non") as GameObject);
 
 		for (int i = 0; i < 20; i++) {
 			//(20は獲得できるアイテムの数)
-			Transform childTrans = getitem00.transform.GetChild (i);
+			Transform childTrans = inventory.transform.GetChild (i);
 			int childCount = childTrans.childCount;
 
 			if (childCount == 0) {
-				item_nother.transform.SetParent (childTrans.transform, false);
+				item_non.transform.SetParent (childTrans.transform, false);
 			}
 		}
 	}

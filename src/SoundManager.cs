@@ -136,34 +136,34 @@ public class SoundManager : MonoBehaviour
 
         // The initial source volumes come from the SoundVolume fields; loudness set by the player
         // is applied through the mixer groups instead.
-        foreach (AudioSource BGMsource in BGMsource)
+        foreach (AudioSource source in BGMsource)
         {
-            BGMsource.volume = volume.BGM;
+            source.volume = volume.BGM;
         }
 
-        foreach (AudioSource SeaSoundsource in SeaSoundsource)
+        foreach (AudioSource source in SeaSoundsource)
         {
-            SeaSoundsource.volume = volume.SeaSound;
+            source.volume = volume.SeaSound;
         }
 
-        foreach (AudioSource SEsources in SEsources)
+        foreach (AudioSource source in SEsources)
         {
-            SEsources.volume = volume.SE;
+            source.volume = volume.SE;
         }
 
-        foreach (AudioSource SlotSoundSource in SlotSoundSources)
+        foreach (AudioSource source in SlotSoundSources)
         {
-            SlotSoundSource.volume = volume.SlotSound;
+            source.volume = volume.SlotSound;
         }
 
-        foreach (AudioSource LimitSource in LimitSources)
+        foreach (AudioSource source in LimitSources)
         {
-            LimitSource.volume = volume.Limit;
+            source.volume = volume.Limit;
         }
 
-        foreach (AudioSource Limit2Source in Limit2Sources)
+        foreach (AudioSource source in Limit2Sources)
         {
-            Limit2Source.volume = volume.Limit2;
+            source.volume = volume.Limit2;
         }
     }
 
@@ -179,34 +179,34 @@ public class SoundManager : MonoBehaviour
     {
         // Mute is copied to every source each frame, so setting volume.Mute is enough and takes
         // effect on the next frame.
-        foreach(AudioSource BGMsource in BGMsource)
+        foreach(AudioSource source in BGMsource)
         {
-            BGMsource.mute = volume.Mute;
+            source.mute = volume.Mute;
         }
 
-        foreach(AudioSource SeaSoundsource in SeaSoundsource)
+        foreach(AudioSource source in SeaSoundsource)
         {
-            SeaSoundsource.mute = volume.Mute;
+            source.mute = volume.Mute;
         }
 
-        foreach(AudioSource SEsources in SEsources)
+        foreach(AudioSource source in SEsources)
         {
-            SEsources.mute = volume.Mute;
+            source.mute = volume.Mute;
         }
         
-        foreach(AudioSource SlotSoundSource in SlotSoundSources)
+        foreach(AudioSource source in SlotSoundSources)
         {
-            SlotSoundSource.mute = volume.Mute;
+            source.mute = volume.Mute;
         }
 
-        foreach(AudioSource LimitSource in LimitSources)
+        foreach(AudioSource source in LimitSources)
         {
-            LimitSource.mute = volume.Mute;
+            source.mute = volume.Mute;
         }
 
-        foreach(AudioSource Limit2Source in Limit2Sources)
+        foreach(AudioSource source in Limit2Sources)
         {
-            Limit2Source.mute = volume.Mute;
+            source.mute = volume.Mute;
         }
     }
 
@@ -337,10 +337,10 @@ public class SoundManager : MonoBehaviour
 
     public void StopSE()
     {
-        foreach(AudioSource SE in SEsources)
+        foreach(AudioSource source in SEsources)
         {
-            SE.Stop();
-            SE.clip = null;
+            source.Stop();
+            source.clip = null;
         }
     }
 
@@ -365,10 +365,10 @@ public class SoundManager : MonoBehaviour
 
     public void StopSlotSound()
     {
-        foreach(AudioSource SlotSource in SlotSoundSources)
+        foreach(AudioSource source in SlotSoundSources)
         {
-            SlotSource.Stop();
-            SlotSource.clip = null;
+            source.Stop();
+            source.clip = null;
         }
     }
 
@@ -394,10 +394,10 @@ public class SoundManager : MonoBehaviour
 
     public void StopLimit()
     {
-        foreach(AudioSource Limits in LimitSources)
+        foreach(AudioSource source in LimitSources)
         {
-            Limits.Stop();
-            Limits.clip = null;
+            source.Stop();
+            source.clip = null;
         }
     }
 
@@ -421,10 +421,10 @@ public class SoundManager : MonoBehaviour
 
     public void StopLimit2()
     {
-        foreach(AudioSource Limits in Limit2Sources)
+        foreach(AudioSource source in Limit2Sources)
         {
-            Limits.Stop();
-            Limits.clip = null;
+            source.Stop();
+            source.clip = null;
         }
     }
 }
