@@ -95,8 +95,8 @@ public class DragAndDropCell : MonoBehaviour, IDropHandler {
                 if (item_bomb.transform.GetChild(0).name == "Item_def1" || item_bomb.transform.GetChild(0).name == "Item_def2" || item_bomb.transform.GetChild(0).name == "Item_def3") {
                     //_def1(普通の餌)、_def2(虫除けの餌)、_def3(コリドラスの餌)は捨て処理
                     GameObject.Find("Canvas").transform.Find("SystemSpeech").gameObject.SetActive(true);
-                    var a = GameObject.Find("SystemSpeech/Text").GetComponent<Text>();
-                    a.text = "この道具は捨てられない";
+                    var speech = GameObject.Find("SystemSpeech/Text").GetComponent<Text>();
+                    speech.text = "この道具は捨てられない";
                     SoundManager.Instance.PlayLimit(6);
                 }
                 else {

@@ -169,9 +169,9 @@ public class DummyControlUnit : MonoBehaviour {
                     //同じセルに戻した時にしない
                     if (sw) {
                         //HPゲージの取得　プレイヤの移動
-                        Image _prefabsHPGage = GameObject.Find("FisherHP/Gage").GetComponent<Image>();
+                        Image _hpGage = GameObject.Find("FisherHP/Gage").GetComponent<Image>();
                         // FisherHP/Gage must be active to be found.
-                        _prefabsHPGage.fillAmount = 1f;
+                        _hpGage.fillAmount = 1f;
 
                         GameObject _tool_cell = GameObject.Find("Canvas/ItemTool/ITEM_USED/Sheet/Cell");
                         //_データを消す　新しいアイテムを出す
@@ -191,8 +191,8 @@ public class DummyControlUnit : MonoBehaviour {
                         GameObject.Find("Canvas").transform.Find("SystemSpeech").gameObject.SetActive(true);
                         // Found only after SystemSpeech is activated above through Transform.Find,
                         // which reaches inactive objects.
-                        var a = GameObject.Find("SystemSpeech/Text").GetComponent<Text>();
-                        a.text = "体力が戻りました";
+                        var speech = GameObject.Find("SystemSpeech/Text").GetComponent<Text>();
+                        speech.text = "体力が戻りました";
                         SoundManager.Instance.PlayLimit(7);
 
                         //セーブ不要
