@@ -70,12 +70,12 @@ public class TutoMenu : MonoBehaviour
         var _place = GameObject.Find("Canvas").transform.Find("Button").transform.Find("Place_Button").gameObject;
         _place.SetActive(true);
 
-        var tuto1 = GameObject.Find("Canvas").transform.Find("FisherManLevel");
-        tuto1.gameObject.SetActive(true);
-        var tuto2 = GameObject.Find("Canvas").transform.Find("NextLevel");
-        tuto2.gameObject.SetActive(true);
-        var tuto3 = GameObject.Find("Canvas").transform.Find("Config");
-        tuto3.gameObject.SetActive(true);
+        var fisherManLevel = GameObject.Find("Canvas").transform.Find("FisherManLevel");
+        fisherManLevel.gameObject.SetActive(true);
+        var nextLevel = GameObject.Find("Canvas").transform.Find("NextLevel");
+        nextLevel.gameObject.SetActive(true);
+        var config = GameObject.Find("Canvas").transform.Find("Config");
+        config.gameObject.SetActive(true);
         var storeCoast = GameObject.Find("Place").transform.Find("Coast");
         // Children 6 and 7 are picked by sibling order. Reordering Coast's children in the
         // hierarchy changes what is shown.
@@ -114,21 +114,20 @@ public class TutoMenu : MonoBehaviour
         var spriteGround2=tuto3_ground2.GetComponent<SpriteRenderer>();
         spriteGround2.DOColor(new Color(170.0f / 255, 171.0f / 255, 122.0f / 255),5f);
         
-        var storeFlsAppear = GameObject.Find("Place").transform.Find("Coast");
         // Fish_FishL is hidden while the other fish groups are shown.
-        storeFlsAppear.transform.Find("FishsAppear").transform.Find("Fish_FishL").gameObject.SetActive(false);
-        storeFlsAppear.transform.Find("FishsAppear").transform.Find("Yellow").gameObject.SetActive(true);
-        storeFlsAppear.transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.SetActive(true);
-        storeFlsAppear.transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.SetActive(true);
-        storeFlsAppear.transform.Find("FishsAppear").transform.Find("Fish_FishA").gameObject.SetActive(true);
-        storeFlsAppear.transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject.SetActive(true);
-        storeFlsAppear.transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject.SetActive(true);
+        storeCoast.transform.Find("FishsAppear").transform.Find("Fish_FishL").gameObject.SetActive(false);
+        storeCoast.transform.Find("FishsAppear").transform.Find("Yellow").gameObject.SetActive(true);
+        storeCoast.transform.Find("FishsAppear").transform.Find("Fish_BlowRed").gameObject.SetActive(true);
+        storeCoast.transform.Find("FishsAppear").transform.Find("Fish_BlowNormal").gameObject.SetActive(true);
+        storeCoast.transform.Find("FishsAppear").transform.Find("Fish_FishA").gameObject.SetActive(true);
+        storeCoast.transform.Find("FishsAppear").transform.Find("Fish_Shark").gameObject.SetActive(true);
+        storeCoast.transform.Find("FishsAppear").transform.Find("Fish_Uni").gameObject.SetActive(true);
         
         var fadeBlack = GameObject.Find("FadeBlack");
         Image _alfa = fadeBlack.GetComponent<Image>();//フェードブラックのImageのアルファを変更するのに使用
         DOTween.ToAlpha( ()=> _alfa.color, color => _alfa.color = color , 0, 0.5f);//フェードブラック
-        var tutoCanvas = GameObject.Find("Canvas").transform.Find("Button").gameObject;
-        tutoCanvas.SetActive(true);
+        var buttons = GameObject.Find("Canvas").transform.Find("Button").gameObject;
+        buttons.SetActive(true);
         var _slotmachine = GameObject.Find("Place").transform.Find("Coast").transform.Find("slotmachine").gameObject;
         _slotmachine.SetActive(true);
     }
